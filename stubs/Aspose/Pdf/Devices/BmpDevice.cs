@@ -1,0 +1,9 @@
+// Stand-in for the paid Aspose.Pdf library: renders a page to a .bmp file (pdftoppm, re-encoded by System.Drawing).
+namespace Aspose.Pdf.Devices
+{
+  public class BmpDevice : ImageDevice
+  {
+    public BmpDevice() : base(null) { }
+    public BmpDevice(Resolution resolution) : base(resolution) { }
+  }
+}

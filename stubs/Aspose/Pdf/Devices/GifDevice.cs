@@ -1,0 +1,9 @@
+// Stand-in for the paid Aspose.Pdf library: renders a page to a .gif file (pdftoppm, re-encoded by System.Drawing).
+namespace Aspose.Pdf.Devices
+{
+  public class GifDevice : ImageDevice
+  {
+    public GifDevice() : base(null) { }
+    public GifDevice(Resolution resolution) : base(resolution) { }
+  }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the paid Aspose.Words library: a PDF export setting (LibreOffice chooses its own).
+namespace Aspose.Words.Saving
+{
+  public enum PdfCompliance { Pdf15 }
+}
