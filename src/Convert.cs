@@ -2048,7 +2048,7 @@ namespace PDFConvert.WinForm
         private void FileToIMG(string outPath, int startBar, int endBar, string strPages, Form dlg = null, string fileType = null, ListViewItem lv = null)
         {
             // Images go into a folder named after the output path with the _IMG suffix.
-            outPath += "_IMG\\";
+            outPath += "_IMG/";
             (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = outPath;
             //chk is/create directory
             if (!Directory.Exists(outPath))
@@ -2348,7 +2348,7 @@ namespace PDFConvert.WinForm
             {
                 try
                 {
-                    outPath += "_IMG\\";
+                    outPath += "_IMG/";
                     (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = outPath;
                     //chk is / create directory
                     if (!Directory.Exists(outPath))

@@ -13,7 +13,7 @@ namespace PDFConvert.WinForm
     public partial class frmMainInfo : PDFConvert.bllSkinForm.SkinWin7
     {
         private static string iniLanguage = PDFConvert.WinForm.Program.iniLanguage;
-        private static string spathicon = Application.StartupPath + @"\images\";
+        private static string spathicon = Application.StartupPath + @"/images/";
         private delegate void BeginInvokeDelegate();
 
         public struct COPYDATASTRUCT

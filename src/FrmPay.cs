@@ -37,7 +37,7 @@ namespace PDFConvert.WinForm
             if (string.IsNullOrEmpty(iniLanguage))
                 iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
 
-            this.pagthicon = Application.StartupPath + @"\images\";
+            this.pagthicon = Application.StartupPath + @"/images/";
 
             string sBuilderUrl = string.Format("{0}{1}&userid={2}",
                 this.sRegPayUrl,
@@ -109,17 +109,17 @@ namespace PDFConvert.WinForm
 
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
-            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose\\close_03.png");
+            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_03.png");
         }
 
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
-            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose\\close_02.png");
+            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_02.png");
         }
 
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
-            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose\\close_01.png");
+            this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_01.png");
         }
 
         protected override void Dispose(bool disposing)

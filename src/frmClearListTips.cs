@@ -23,7 +23,7 @@ namespace PDFConvert.WinForm
         {
             this.InitializeComponent();
             this.spath01 = Application.StartupPath + "\\" + this.iniLanguage + "\\";
-            this.spathicon = Application.StartupPath + "\\images\\";
+            this.spathicon = Application.StartupPath + "/images/";
             xmlHandle xmlHandle = new xmlHandle(this.iniLanguage, this.spath01);
             xmlHandle.comPropertyForm(this.Name, this);
             xmlHandle.comPropertyPictureBox(this.Name, this.pbShow1);
@@ -31,7 +31,7 @@ namespace PDFConvert.WinForm
             xmlHandle.comPropertyLabel(this.Name, this.lblOver);
             this.pbClose.Top = 2;
             this.pbClose.Left = this.Width - 20;
-            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
             this.pbShow1.BackgroundImage = Image.FromFile(Application.StartupPath + "\\images\\AutoUpdate.png");
             xmlHandle.comPropertyPictureBox(this.Name, this.pbShow1);
             this.uctlTitle.Text = Program.mainTitle;
@@ -66,23 +66,23 @@ namespace PDFConvert.WinForm
             this.uctlContent.Text = GetINI.Language_Load(this.iniLanguage, this.Name, "uctlContent.Text");
             this.lblConfirm.Text = GetINI.Language_Load(this.iniLanguage, this.Name, "lblConfirm.Text");
             this.lblOver.Text = GetINI.Language_Load(this.iniLanguage, this.Name, "lblOver.Text");
-            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
         }
 
         private void pbClose_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button != MouseButtons.Left)
                 return;
-            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_03.png");
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 
-        private void pbClose_MouseEnter(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_02.png");
+        private void pbClose_MouseEnter(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
 
-        private void pbClose_MouseLeave(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+        private void pbClose_MouseLeave(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 
-        private void pbClose_MouseDown(object sender, MouseEventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_03.png");
+        private void pbClose_MouseDown(object sender, MouseEventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
 
         private void lblConfirm_MouseClick(object sender, MouseEventArgs e)
         {

@@ -50,10 +50,10 @@ namespace PDFConvert.WinForm
             xmlHandle.comPropertyLabel(this.Name, this.uctlTitle);
             this.lblPrompt1.Text = GetINI.Language_Load(this.iniLanguage, "frmDownloadTip", "lblPrompt1");
             this.lblPrompt2.Text = GetINI.Language_Load(this.iniLanguage, "frmDownloadTip", "lblPrompt2");
-            this.spathicon = Application.StartupPath + "\\images\\";
+            this.spathicon = Application.StartupPath + "/images/";
             this.pbClose.Top = 2;
             this.pbClose.Left = this.Width - 20;
-            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
             this.ucProgressBarCircular2_1.Left = (this.Width - this.ucProgressBarCircular2_1.Width) / 2;
             this.lblPrompt1.Left = (this.Width - this.lblPrompt1.Width) / 2;
             this.lblPrompt2.Left = (this.Width - this.lblPrompt2.Width) / 2;
@@ -65,16 +65,16 @@ namespace PDFConvert.WinForm
         {
             if (e.Button != MouseButtons.Left)
                 return;
-            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_03.png");
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 
-        private void pbClose_MouseEnter(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_02.png");
+        private void pbClose_MouseEnter(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
 
-        private void pbClose_MouseLeave(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+        private void pbClose_MouseLeave(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 
-        private void pbClose_MouseDown(object sender, MouseEventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_03.png");
+        private void pbClose_MouseDown(object sender, MouseEventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
 
         private void threadGetVersion()
         {

@@ -335,7 +335,7 @@ namespace PDFConvert.WinForm
                         {
                             string filename = ItemInfomationToConvert.FileFullPath;
                             string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(filename);
-                            string directionaryPath = System.IO.Path.GetDirectoryName(filename) + "\\" + fileNameWithoutExtension;//修改
+                            string directionaryPath = System.IO.Path.GetDirectoryName(filename) + "/" + fileNameWithoutExtension;//修改
 
                             if (!System.IO.File.Exists(filename))
                             {
@@ -398,7 +398,7 @@ namespace PDFConvert.WinForm
                                 if (outFolderSelect == "rbtnDirectoryO")
                                     folder = directionaryPath;
                                 else
-                                    folder = outFolder + "\\" + fileNameWithoutExtension;
+                                    folder = outFolder + "/" + fileNameWithoutExtension;
 
                                 if (folder.Contains(@"\\"))
                                 {
@@ -842,8 +842,8 @@ namespace PDFConvert.WinForm
         /// </summary>
         private void picStartconvert_01_Setting(bool xEnabled)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
 

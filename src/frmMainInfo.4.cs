@@ -229,32 +229,32 @@ namespace PDFConvert.WinForm
         }
                 private void picStartconvert_MouseEnter(object sender, EventArgs e)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert02.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert02_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert02.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert02_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(35, 35, 35);
         }
         private void picStartconvert_MouseDown(object sender, MouseEventArgs e)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert03.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert03_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert03.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert03_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(35, 35, 35);
         }
         private void picStartconvert_MouseLeave(object sender, EventArgs e)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
         private void uctlStartconvert_MouseUp(object sender, MouseEventArgs e)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
         private void uctlStartconvert_MouseLeave(object sender, EventArgs e)
         {
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
 

@@ -115,16 +115,16 @@ namespace PDFConvert.WinForm
         /// being constructed. Image.FromFile also keeps each file locked until the image is
         /// disposed.
         /// </summary>
-        private Image frmMenu = Image.FromFile(spathicon + "frmMaininfo\\btn-caidan-01.png");
-        private Image frmBuy = Image.FromFile(spathicon + "frmMaininfo\\btn-goumai-01.png");
-        private Image frmReg = Image.FromFile(spathicon + "frmMaininfo\\btn-zhuce-01.png");
+        private Image frmMenu = Image.FromFile(spathicon + "frmMaininfo/btn-caidan-01.png");
+        private Image frmBuy = Image.FromFile(spathicon + "frmMaininfo/btn-goumai-01.png");
+        private Image frmReg = Image.FromFile(spathicon + "frmMaininfo/btn-zhuce-01.png");
 
-        private Image frmMenu_h = Image.FromFile(spathicon + "frmMaininfo\\btn-caidan-02.png");
-        private Image frmBuy_h = Image.FromFile(spathicon + "frmMaininfo\\btn-goumai-02.png");
-        private Image frmReg_h = Image.FromFile(spathicon + "frmMaininfo\\btn-zhuce-03.png");
+        private Image frmMenu_h = Image.FromFile(spathicon + "frmMaininfo/btn-caidan-02.png");
+        private Image frmBuy_h = Image.FromFile(spathicon + "frmMaininfo/btn-goumai-02.png");
+        private Image frmReg_h = Image.FromFile(spathicon + "frmMaininfo/btn-zhuce-03.png");
 
-        private Image frmVip = Image.FromFile(spathicon + "frmMaininfo\\btnvip01.png");
-        private Image frmVip_h = Image.FromFile(spathicon + "frmMaininfo\\btnvip03.png");
+        private Image frmVip = Image.FromFile(spathicon + "frmMaininfo/btnvip01.png");
+        private Image frmVip_h = Image.FromFile(spathicon + "frmMaininfo/btnvip03.png");
 
         private string txtReg = string.Empty;
         private string txtBuy = string.Empty;
@@ -341,7 +341,7 @@ namespace PDFConvert.WinForm
                     // Charset 134 is the GB2312 character set. With bUIStandard false the same 9
                     // is taken as pixels instead of points, which gives a smaller font.
                     tsmitemLanCN.Font = new Font("Microsoft YaHei", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(134)));
-                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo\\bg_convertstep_zh-CN.png");
+                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_zh-CN.png");
                     break;
                 case "en":
                     tsmitemLanEN.Image = global::PDFConvert.WinForm.Properties.Resources.icon_spot_blue;
@@ -349,7 +349,7 @@ namespace PDFConvert.WinForm
                     // bUIStandard says.
                     tsmitemLanEN.Font = new Font("Arial", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(134)));
 
-                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo\\bg_convertstep_en.png");
+                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_en.png");
                     // The English and Japanese builds hide the chat and phone contact rows. The
                     // website link stays visible in every language.
                     lblCqq.Visible = lblCtel.Visible = lblCtel400.Visible = false;
@@ -358,7 +358,7 @@ namespace PDFConvert.WinForm
                 case "ja":
                     tsmitemLanJA.Image = global::PDFConvert.WinForm.Properties.Resources.icon_spot_blue;
                     tsmitemLanJA.Font = new Font("MS Mincho", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(134)));
-                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo\\bg_convertstep_Ja.png");
+                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_Ja.png");
                     lblCqq.Visible = lblCtel.Visible = lblCtel400.Visible = false;
                     llblCqq.Visible = false;
                     // Japanese text is wider, so the padding string shrinks from six spaces to
@@ -368,24 +368,24 @@ namespace PDFConvert.WinForm
                 case "zh-tw":
                     tsmitemLanTW.Image = global::PDFConvert.WinForm.Properties.Resources.icon_spot_blue;
                     tsmitemLanTW.Font = new Font("Microsoft YaHei", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(134)));
-                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo\\bg_convertstep_zh-TW.png");
+                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_zh-TW.png");
                     break;
                 default:
                     tsmitemLanCN.Image = global::PDFConvert.WinForm.Properties.Resources.icon_spot_blue;
                     tsmitemLanCN.Font = new Font("Microsoft YaHei", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(134)));
-                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo\\bg_convertstep_zh-CN.png");
+                    ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_zh-CN.png");
                     break;
             }
             ucAnimation_StartConvert1.BringToFront();
 
             // This path names the animation frames, and filePath is set before the control is made
             // visible.
-            ucAnimation_StartConvert1.filePath = spathicon + "frmMaininfo\\AnimationCircular\\zhuanhuan";
+            ucAnimation_StartConvert1.filePath = spathicon + "frmMaininfo/AnimationCircular/zhuanhuan";
             ucAnimation_StartConvert1.Visible = true;
 
             uctlStartconvert_01.Text = GetINI.Language_Load(iniLanguage, base.Name, "uctlStartconvert_01.Text");
-            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01.png");
-            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo\\icon_startconvert01_add.png");
+            uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
             uctlStartconvert_02.Text = GetINI.Language_Load(iniLanguage, base.Name, "uctlStartconvert_02.Text");
 

@@ -56,7 +56,7 @@ namespace PDFConvert.WinForm
 			}
 			InitializeComponent();
 			spath01 = Application.StartupPath + "\\" + iniLanguage + "\\";
-			spathicon = Application.StartupPath + "\\images\\";
+			spathicon = Application.StartupPath + "/images/";
 			xmlHandle xmlHandle = new xmlHandle(iniLanguage, spath01);
 			xmlHandle.comPropertyForm(this.Name, this);
 			xmlHandle.comPropertyLabel(this.Name, lblConfirm);
@@ -70,7 +70,7 @@ namespace PDFConvert.WinForm
 			string text = GetINI.Language_Load(iniLanguage, this.Name, "uctlContent1.Text");
 			uctlContent1.Text = text;
 			xmlHandle.comPropertyLabel(this.Name, uctlContent1);
-			string text2 = Application.StartupPath + "\\images\\";
+			string text2 = Application.StartupPath + "/images/";
 			uctlContent1.Image = Image.FromFile(text2 + "jiami.png");
 			text = GetINI.Language_Load(iniLanguage, this.Name, "uctlContent2.Text");
 			uctlContent2.Text = text;
@@ -82,7 +82,7 @@ namespace PDFConvert.WinForm
 			xmlHandle.comPropertyTextBox(this.Name, txtPassword);
 			pbClose.Top = 2;
 			pbClose.Left = this.Width - 20;
-			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 		}
 
 		private void frmPasswordDlg_Load(object sender, EventArgs e)
@@ -108,7 +108,7 @@ namespace PDFConvert.WinForm
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_03.png");
+				pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
 				base.DialogResult = DialogResult.Cancel;
 				this.Close();
 			}
@@ -116,17 +116,17 @@ namespace PDFConvert.WinForm
 
 		private void pbClose_MouseEnter(object sender, EventArgs e)
 		{
-			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_02.png");
+			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
 		}
 
 		private void pbClose_MouseLeave(object sender, EventArgs e)
 		{
-			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose\\close_01.png");
+			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 		}
 
 		private void pbClose_MouseDown(object sender, MouseEventArgs e)
 		{
-			pbClose.Image = Image.FromFile(spathicon + "childClose\\close_03.png");
+			pbClose.Image = Image.FromFile(spathicon + "childClose/close_03.png");
 		}
 
 		private void lblConfirm_MouseClick(object sender, MouseEventArgs e)

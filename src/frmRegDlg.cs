@@ -40,7 +40,7 @@ namespace PDFConvert.WinForm
             // The language folder path ends in a backslash. For example, StartupPath C:\App with
             // zh-CN gives C:\App\zh-CN\.
             spath01 = Application.StartupPath + "\\" + iniLanguage + "\\";
-            pagthicon = Application.StartupPath + "\\images\\";
+            pagthicon = Application.StartupPath + "/images/";
             xmlHandle xmlh = new xmlHandle(iniLanguage, spath01);
             xmlh.comPropertyForm(this.Name, this);
             xmlh.comPropertyPanel(this.Name, pnlMachineCode);
@@ -50,14 +50,14 @@ namespace PDFConvert.WinForm
             xmlh.comPropertyTextBox(this.Name, txtMachineCode);
             xmlh.comPropertyTextBox(this.Name, txtRegCode);
 
-            pbShow1.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg\\show1.png");
+            pbShow1.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg/show1.png");
             xmlh.comPropertyPictureBox(this.Name, pbShow1);
-            pbShow2.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg\\show2.png");
+            pbShow2.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg/show2.png");
             xmlh.comPropertyPictureBox(this.Name, pbShow2);
-            pbShow3.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg\\show3.png");
+            pbShow3.BackgroundImage = Image.FromFile(pagthicon + "frmRegDlg/show3.png");
             xmlh.comPropertyPictureBox(this.Name, pbShow3);
             uctlContent.Text = GetINI.Language_Load(iniLanguage, this.Name, "uctlContent.Text");
-            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg\\btn-copy-01.png");
+            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-01.png");
             xmlh.comPropertyPictureBox(this.Name, picCopy);
             xmlh.comPropertyLabel(this.Name, lblTrial);
             xmlh.comPropertyLabel(this.Name, lblRegCodeGet);
@@ -83,7 +83,7 @@ namespace PDFConvert.WinForm
             // Left is Width - 20, so the 20 px wide close image sits flush with the right edge, 2
             // px from the top.
             pbClose.Left = this.Width - 20;
-            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose\\close_01.png");
+            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_01.png");
         }
 
         private void frmRegDlg_Load(object sender, EventArgs e)
@@ -199,15 +199,15 @@ namespace PDFConvert.WinForm
         #region 关闭界面按钮 事件
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
-            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose\\close_02.png");
+            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_02.png");
         }
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
-            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose\\close_01.png");
+            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_01.png");
         }
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
-            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose\\close_03.png");
+            pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_03.png");
         }
         private void pbClose_MouseClick(object sender, MouseEventArgs e)
         {
@@ -327,12 +327,12 @@ namespace PDFConvert.WinForm
 
         private void picCopy_MouseLeave(object sender, EventArgs e)
         {
-            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg\\btn-copy-01.png");
+            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-01.png");
         }
 
         private void picCopy_MouseEnter(object sender, EventArgs e)
         {
-            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg\\btn-copy-02.png");
+            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-02.png");
         }
 
         private void frmRegDlg_Activated(object sender, EventArgs e)
@@ -344,7 +344,7 @@ namespace PDFConvert.WinForm
 
         private void picCopy_MouseDown(object sender, MouseEventArgs e)
         {
-            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg\\btn-copy-03.png");
+            picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-03.png");
         }
 
         private void lblRegCodeGet_Click(object sender, EventArgs e)

@@ -34,7 +34,7 @@ namespace PDFConvert.WinForm
            
             x01.comPropertyLabel(this.Name, lblConfirm);
             x01.comPropertyLabel(this.Name, lblOver);
-            pathicon = System.Windows.Forms.Application.StartupPath + "\\images\\";
+            pathicon = System.Windows.Forms.Application.StartupPath + "/images/";
             // Image.FromFile throws when the file is absent, so these images must exist under the
             // images folder.
             lblOver.Image= Image.FromFile(pathicon + "zbzhuce.png");
@@ -97,7 +97,7 @@ namespace PDFConvert.WinForm
             pbClose.Top = 2;
             // Pins the close icon 20 pixels from the right edge; a form 360 wide puts it at x 340.
             pbClose.Left = this.Width-20;
-            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose\\close_01.png");
+            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_01.png");
          
         }
         private void pbClose_MouseClick(object sender, MouseEventArgs e)
@@ -112,19 +112,19 @@ namespace PDFConvert.WinForm
 
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
-            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose\\close_02.png");
+            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_02.png");
         }
 
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
-            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose\\close_01.png");
+            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_01.png");
         }
 
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
             // Changes the foreground Image, drawn above the BackgroundImage that enter and leave
             // replace.
-            pbClose.Image = Image.FromFile(pathicon + "childClose\\close_03.png");
+            pbClose.Image = Image.FromFile(pathicon + "childClose/close_03.png");
         }
 
         private void lblOver_MouseClick(object sender, MouseEventArgs e)

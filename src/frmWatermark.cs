@@ -26,7 +26,7 @@ namespace PDFConvert.WinForm
     public frmWatermark()
     {
       InitializeComponent();
-      pagthicon = System.Windows.Forms.Application.StartupPath + "\\images\\";
+      pagthicon = System.Windows.Forms.Application.StartupPath + "/images/";
       // Moves the rich text box just past the right edge so it is out of view. The option handlers
       // focus it to pull focus away from the text boxes.
       rtbTemp.Left = (base.Width + 10);
@@ -57,7 +57,7 @@ namespace PDFConvert.WinForm
       pbClose.Left = this.Width - 20;
       // Image.FromFile throws if a file under images\childClose is missing, so a broken install
       // fails while the form is being built.
-      pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose\\close_01.png");
+      pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_01.png");
 
       this.uctlContent1.Checked = true;
     }
@@ -65,15 +65,15 @@ namespace PDFConvert.WinForm
     string pagthicon = string.Empty;
     private void pbClose_MouseEnter(object sender, EventArgs e)
     {
-      this.pbClose.Image = Image.FromFile(pagthicon + "childClose\\close_02.png");
+      this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_02.png");
     }
     private void pbClose_MouseLeave(object sender, EventArgs e)
     {
-      this.pbClose.Image = Image.FromFile(pagthicon + "childClose\\close_01.png");
+      this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_01.png");
     }
     private void pbClose_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
     {
-      this.pbClose.Image = Image.FromFile(pagthicon + "childClose\\close_03.png");
+      this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_03.png");
     }
     private void pbClose_MouseClick(object sender, EventArgs e)
     {
