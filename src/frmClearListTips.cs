@@ -32,7 +32,7 @@ namespace PDFConvert.WinForm
             this.pbClose.Top = 2;
             this.pbClose.Left = this.Width - 20;
             this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
-            this.pbShow1.BackgroundImage = Image.FromFile(Application.StartupPath + "\\images\\AutoUpdate.png");
+            this.pbShow1.BackgroundImage = Image.FromFile(Application.StartupPath + "/images/AutoUpdate.png");
             xmlHandle.comPropertyPictureBox(this.Name, this.pbShow1);
             this.uctlTitle.Text = Program.mainTitle;
             xmlHandle.comPropertyLabel(this.Name, this.uctlTitle);
