@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Microsoft.Win32;
 using System.Management;
-using PDFConvert.detailMessage.iFrom;
 
 namespace PDFConvert.WinForm
 {

@@ -21,7 +21,6 @@ namespace PDFConvert.WinForm
 {
     public partial class frmMainInfo : PDFConvert.bllSkinForm.SkinWin7
     {
-        private System.Windows.Forms.ToolStripMenuItem tsmitemUpdate;
 
         private void llblCwebsite_MouseClick(object sender, MouseEventArgs e)
         {

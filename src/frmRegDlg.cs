@@ -97,7 +97,7 @@ namespace PDFConvert.WinForm
             txtMachineCode.ReadOnly = true;
             txtMachineCode.BackColor = Color.White;
             // The designer sets '*' as the mask; char 0 clears it so the code is shown as typed.
-            txtRegCode.PasswordChar = Convert.ToChar(0);
+            txtRegCode.PasswordChar = System.Convert.ToChar(0);
         }
         private void registerCodeEnter()
         {

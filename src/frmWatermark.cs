@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using PDFConvert.bllBase;
 using PDFConvert.bllConvert;
 using PDFConvert.WinForm.Ucontrol;
-using PDFConvert.detailMessageItem;
 using PDFConvert.bllSkinForm;
-using PDFConvert.WinForm.iFrom;
 
 
 namespace PDFConvert.WinForm
