@@ -155,9 +155,9 @@ namespace PDFConvert.WinForm
             this.ucTitle.TabIndex = 2;
             this.ucTitle.Text = "VIP服务";
             this.pbclose.BackColor = System.Drawing.Color.Transparent;
-            this.pbclose.BackgroundImage = global::PDFConvert.Properties.Resources.close_01;
+            this.pbclose.BackgroundImage = global::PDFConvert.WinForm.Properties.Resources.close_01;
             this.pbclose.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.pbclose.InitialImage = global::PDFConvert.Properties.Resources.close_01;
+            this.pbclose.InitialImage = global::PDFConvert.WinForm.Properties.Resources.close_01;
             this.pbclose.Location = new System.Drawing.Point(435, 2);
             this.pbclose.Name = "pbclose";
             this.pbclose.Size = new System.Drawing.Size(20, 30);

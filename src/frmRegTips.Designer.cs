@@ -79,7 +79,7 @@ namespace PDFConvert.WinForm
             this.pbShow1.BackColor = System.Drawing.Color.Transparent;
             this.pbShow1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.pbShow1.ErrorImage = null;
-            this.pbShow1.Image = global::PDFConvert.Properties.Resources.content;
+            this.pbShow1.Image = global::PDFConvert.WinForm.Properties.Resources.content;
             this.pbShow1.Location = new System.Drawing.Point(59, 46);
             this.pbShow1.Name = "pbShow1";
             this.pbShow1.Size = new System.Drawing.Size(32, 32);
