@@ -3,6 +3,8 @@ namespace Aspose.Pdf
 {
   public class Resources
   {
-    public XImageCollection Images { get { throw new System.NotImplementedException(); } }
+    readonly Page page;
+    internal Resources(Page owner) { page = owner; }
+    public XImageCollection Images { get { return new XImageCollection(page.Owner.Pig().GetPage(page.Number).GetImages()); } }
   }
 }

@@ -3,7 +3,7 @@ namespace Aspose.Pdf.Devices
 {
   public class BmpDevice : ImageDevice
   {
-    public BmpDevice() : base(null) { }
-    public BmpDevice(Resolution resolution) : base(resolution) { }
+    public BmpDevice() : base(null, System.Drawing.Imaging.ImageFormat.Bmp) { }
+    public BmpDevice(Resolution resolution) : base(resolution, System.Drawing.Imaging.ImageFormat.Bmp) { }
   }
 }

@@ -1,9 +1,9 @@
-// Stand-in for the paid Aspose.Pdf library: renders a page to a .emf file (pdftoppm, re-encoded by System.Drawing).
+// Stand-in for the paid Aspose.Pdf library: renders a page to an .emf file (a PNG raster from pdftoppm under that name).
 namespace Aspose.Pdf.Devices
 {
   public class EmfDevice : ImageDevice
   {
-    public EmfDevice() : base(null) { }
-    public EmfDevice(Resolution resolution) : base(resolution) { }
+    public EmfDevice() : base(null, System.Drawing.Imaging.ImageFormat.Emf) { }
+    public EmfDevice(Resolution resolution) : base(resolution, System.Drawing.Imaging.ImageFormat.Emf) { }
   }
 }

@@ -3,7 +3,7 @@ namespace Aspose.Pdf.Devices
 {
   public class GifDevice : ImageDevice
   {
-    public GifDevice() : base(null) { }
-    public GifDevice(Resolution resolution) : base(resolution) { }
+    public GifDevice() : base(null, System.Drawing.Imaging.ImageFormat.Gif) { }
+    public GifDevice(Resolution resolution) : base(resolution, System.Drawing.Imaging.ImageFormat.Gif) { }
   }
 }

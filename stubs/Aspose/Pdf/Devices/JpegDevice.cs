@@ -3,7 +3,7 @@ namespace Aspose.Pdf.Devices
 {
   public class JpegDevice : ImageDevice
   {
-    public JpegDevice() : base(null) { }
-    public JpegDevice(Resolution resolution, int quality) : base(resolution) { }
+    public JpegDevice() : base(null, System.Drawing.Imaging.ImageFormat.Jpeg) { }
+    public JpegDevice(Resolution resolution, int quality) : base(resolution, System.Drawing.Imaging.ImageFormat.Jpeg) { }
   }
 }

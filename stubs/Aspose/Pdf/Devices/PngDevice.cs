@@ -1,9 +1,9 @@
-// Stand-in for the paid Aspose.Pdf library: renders a page to a .png file (pdftoppm, re-encoded by System.Drawing).
+// Stand-in for the paid Aspose.Pdf library: renders a page to a .png file (pdftoppm).
 namespace Aspose.Pdf.Devices
 {
   public class PngDevice : ImageDevice
   {
-    public PngDevice() : base(null) { }
-    public PngDevice(Resolution resolution) : base(resolution) { }
+    public PngDevice() : base(null, System.Drawing.Imaging.ImageFormat.Png) { }
+    public PngDevice(Resolution resolution) : base(resolution, System.Drawing.Imaging.ImageFormat.Png) { }
   }
 }

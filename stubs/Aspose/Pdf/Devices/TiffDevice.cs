@@ -3,6 +3,6 @@ namespace Aspose.Pdf.Devices
 {
   public class TiffDevice : ImageDevice
   {
-    public TiffDevice() : base(null) { }
+    public TiffDevice() : base(null, System.Drawing.Imaging.ImageFormat.Tiff) { }
   }
 }
