@@ -96,6 +96,7 @@ namespace PDFConvert.WinForm
             this.pbShow3.Size = new System.Drawing.Size(454, 146);
             this.pbShow3.TabIndex = 125;
             this.pbShow3.TabStop = false;
+            this.pbShow3.Click += new System.EventHandler(this.pbShow3_Click);
             // 
             // pbShow1
             // 

@@ -130,6 +130,8 @@ namespace PDFConvert.WinForm
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmRegMerge";
             this.Text = "frmRegMerge";
+            this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ffrmRegMerge_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

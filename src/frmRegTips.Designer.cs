@@ -131,6 +131,8 @@ namespace PDFConvert.WinForm
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmRegTips";
             this.Text = "RegTips01";
+            this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmRegTips_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

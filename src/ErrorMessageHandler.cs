@@ -1,0 +1,4 @@
+namespace PDFConvert.WinForm
+{
+    public delegate void ErrorMessageHandler(object sender, ErrorMessageArgs args);
+}

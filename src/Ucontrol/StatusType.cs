@@ -1,0 +1,11 @@
+namespace PDFConvert.WinForm.Ucontrol
+{
+    public enum StatusType
+    {
+        Ready,
+        Start,
+        Pause,
+        Done,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace PDFConvert.WinForm.Ucontrol
+{
+    public class ucTransparentLabel : Label
+    {
+    }
+}

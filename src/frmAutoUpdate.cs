@@ -1,0 +1,7 @@
+namespace PDFConvert.WinForm
+{
+    public class frmAutoUpdate : bllSkinForm.SkinChild
+    {
+        public bool cancelShow = true;
+    }
+}

@@ -1,0 +1,6 @@
+namespace PDFConvert.WinForm
+{
+    public class frmCheckUpdate : bllSkinForm.SkinChild
+    {
+    }
+}

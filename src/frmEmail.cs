@@ -1,0 +1,6 @@
+namespace PDFConvert.WinForm
+{
+    public class frmEmail : bllSkinForm.SkinChild
+    {
+    }
+}
