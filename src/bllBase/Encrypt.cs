@@ -1,0 +1,9 @@
+using System;
+
+namespace PDFConvert.bllBase
+{
+  public static class Encrypt
+  {
+    public static string appProgName = "";
+  }
+}
