@@ -40,7 +40,7 @@ namespace Aspose.Pdf
           gfx.DrawString(text.Value, new XFont("DejaVu Sans", 48), new XSolidBrush(XColor.FromArgb(90, 128, 128, 128)), new XPoint(0, 0), XStringFormats.Center);
         }
         else if (stamp is ImageStamp image)
-          using (SharpImage img = SharpImage.FromStream(Paragraphs.ForSharp(File.ReadAllBytes(image.File))))
+          using (SharpImage img = SharpImage.FromStream(Image.Readable(File.ReadAllBytes(image.File))))
           {
             double iw = img.PointWidth, ih = img.PointHeight, scale = System.Math.Min(1, w / 2 / iw);
             gfx.DrawImage(img, (w - iw * scale) / 2, (h - ih * scale) / 2, iw * scale, ih * scale);
@@ -55,7 +55,7 @@ namespace Aspose.Pdf
       MarginInfo m = PageInfo.Margin;
       foreach (BaseParagraph paragraph in Paragraphs.List)
         using (XGraphics gfx = XGraphics.FromPdfPage(P, XGraphicsPdfPageOptions.Append))
-        using (SharpImage img = SharpImage.FromStream(Paragraphs.ForSharp(Tools.ReadAll(((Image)paragraph).ImageStream))))
+        using (SharpImage img = SharpImage.FromStream(Image.Readable(Tools.ReadAll(((Image)paragraph).ImageStream))))
           gfx.DrawImage(img, m.Left, m.Top, P.Width.Point - m.Left - m.Right, P.Height.Point - m.Top - m.Bottom);
       Paragraphs.List.Clear();
     }

@@ -16,7 +16,7 @@ namespace Aspose.Slides
       path = file;
     }
 
-    internal byte[] Pdf() { lock (path) return pdf ?? (pdf = Tools.Office(File.ReadAllBytes(path), Path.GetExtension(path).ToLower(), "pdf")); }
+    internal byte[] Pdf() { lock (this) return pdf ?? (pdf = Tools.Office(File.ReadAllBytes(path), Path.GetExtension(path).ToLower(), "pdf")); }
 
     public SlideCollection Slides { get { return new SlideCollection(this); } }
 
