@@ -4,6 +4,7 @@ namespace PDFConvert.bllBase
 {
   public static class Encrypt
   {
-    public static string appProgName = "";
+    // 激活报告里的程序名
+    public static string appProgName = "PDFConvert";
   }
 }
