@@ -8,9 +8,7 @@ namespace System.Management
     {
         private readonly string queryString;
 
-        public ManagementObjectSearcher(string queryString) { this.queryString = queryString; }
-
-        public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query) : this(query.QueryString) { }
+        public ManagementObjectSearcher(ManagementScope scope, ObjectQuery query) { queryString = query.QueryString; }
 
         public ManagementObjectCollection Get()
         {

@@ -5,6 +5,6 @@ namespace System.Management
     {
         public ManagementPath(string path) { Path = path; }
 
-        public string Path { get; set; }
+        public string Path { get; }
     }
 }

@@ -5,6 +5,6 @@ namespace System.Management
     {
         public ObjectQuery(string queryString) { QueryString = queryString; }
 
-        public string QueryString { get; set; }
+        public string QueryString { get; }
     }
 }
