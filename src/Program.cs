@@ -65,7 +65,7 @@ namespace PDFConvert.WinForm
         if (string.IsNullOrEmpty(_params))
           _params = args[0];
         else
-          _params = (_params + "www.separator.example" + args[0]);
+          _params = (_params + "www.converter.example" + args[0]);
 
         ini_config ini_clearCache = new ini_config("config.ini");
         ini_clearCache.write_ini("win_RigthMenuParams", _params, "App"); 

@@ -321,6 +321,7 @@ namespace PDFConvert.WinForm
                         return;
                     }
                     //fileQueue 数据队列赋值
+                    liItemToConvert = null;
                     lock (fileQueue)
                     {
                         if (fileQueue != null && fileQueue.Count > 0)

@@ -222,6 +222,7 @@ namespace PDFConvert.WinForm
                 string strPageNum = Fpagenum.strMergeNum(uctblPage.Text, true);
                 uctblPage.Text = strPageNum;
                 this.lviewFile.SelectedItems[0].SubItems[3].Text = strPageNum;
+                ((ItemInfomation)this.lviewFile.SelectedItems[0].Tag).pageRangeSave = strPageNum;
                  this.pltext.Visible = false;
                 this.lviewFile.Focus();
             }
@@ -558,6 +559,7 @@ namespace PDFConvert.WinForm
         #region "窗口快捷菜单"
         private void frmMainInfo_Shown(object sender, EventArgs e)
         {
+            onlyRunOnce();
             string params1 = ini_config.read_ini("win_RigthMenuParams", "App");
             Thread thp = new Thread(new ThreadStart(addNewFile));
             thp.Start();
@@ -704,6 +706,8 @@ namespace PDFConvert.WinForm
              Form frm = new FrmPay();
              frm.StartPosition = FormStartPosition.CenterParent;
              frm.ShowDialog(this);
+             if (!new PDFConvert.bllBase.reg().Is_Reg())
+                 new frmRegDlg() { StartPosition = FormStartPosition.CenterParent }.ShowDialog(this);
              this.Text = Program.mainTitleShort;
              if (new PDFConvert.bllBase.reg().Is_Reg())
              {
@@ -725,7 +729,7 @@ namespace PDFConvert.WinForm
 
         private void uctlStartconvert_02_Click(object sender, EventArgs e)
         {
-
+            StartConvert();
         }
 
         /// <summary>
