@@ -275,7 +275,6 @@ namespace PDFConvert.WinForm
             MenuGroup(this.ucpnbPdf, "ucpnbPdf", this.pnlPdf, "pnlPdf",
                 new ucBufferLabel[] { this.lblPword, this.lblPexcel, this.lblPppt, this.lblPhtml, this.lblPtxt, this.lblPimg },
                 new string[] { "lblPword", "lblPexcel", "lblPppt", "lblPhtml", "lblPtxt", "lblPimg" }, true);
-            this.lblPword.BackColor = Color.FromArgb(216, 236, 254);
             this.ucpnbEbook.Load += new EventHandler(this.ucpnbEbook_Load);
             this.ucpnbPdf.Load += new EventHandler(this.ucpnbPdf_Load);
             // 
