@@ -1,4 +1,4 @@
-// Stand-in for the paid Aspose.Words library: the top nodes of a document (its body), enumerated from a copy so Remove may run during the loop.
+// Stand-in for the paid Aspose.Words library: the top nodes of a document, here its body as one node, so Remove may run during the loop.
 namespace Aspose.Words
 {
   public class NodeCollection : System.Collections.Generic.IEnumerable<Node>
