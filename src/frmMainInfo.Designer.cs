@@ -331,7 +331,7 @@ namespace PDFConvert.WinForm
             // picConvertstep：列表为空时的引导图，下方两个链接（宽度不足 900 时隐藏）
             // 
             this.picConvertstep.Name = "picConvertstep";
-            this.picConvertstep.Anchor = AnchorStyles.None;
+            this.picConvertstep.Anchor = AnchorStyles.Top;
             this.picConvertstep.BackColor = Color.White;
             this.picConvertstep.Location = new Point(114, 118);
             this.picConvertstep.Size = new Size(560, 140);
@@ -422,12 +422,12 @@ namespace PDFConvert.WinForm
             this.pnlFilllbl.Dock = DockStyle.Top;
             this.pnlFilllbl.Size = new Size(789, 1);
             // 
-            // TLayoutPanel：左列输出目录，右列（380）转换动画和开始按钮
+            // TLayoutPanel：左列输出目录，右列（378）转换动画和开始按钮
             // 
             this.TLayoutPanel.Name = "TLayoutPanel";
             this.TLayoutPanel.ColumnCount = 2;
             this.TLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.TLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 380F));
+            this.TLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 378F));
             this.TLayoutPanel.RowCount = 1;
             this.TLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.TLayoutPanel.Dock = DockStyle.Fill;
@@ -435,14 +435,14 @@ namespace PDFConvert.WinForm
             this.pnlCDirectory.Name = "pnlCDirectory";
             this.pnlCDirectory.Dock = DockStyle.Fill;
             this.pnlCDirectory.Margin = new Padding(0);
-            this.pnlCDirectory.Size = new Size(409, 100);
+            this.pnlCDirectory.Size = new Size(411, 100);
             this.lblDirectory.Name = "lblDirectory";
             this.lblDirectory.ForeColor = cText;
             this.lblDirectory.Location = new Point(15, 14);
             this.lblDirectory.Size = new Size(110, 24);
             this.lblDirectory.TextAlign = ContentAlignment.MiddleLeft;
-            Radio(this.rbtnDirectoryO, "rbtnDirectoryO", 130, 15, 130);
-            Radio(this.rbtnDirectoryN, "rbtnDirectoryN", 265, 15, 110);
+            Radio(this.rbtnDirectoryO, "rbtnDirectoryO", 125, 15, 110);
+            Radio(this.rbtnDirectoryN, "rbtnDirectoryN", 240, 15, 100);
             this.rbtnDirectoryO.MouseClick += new MouseEventHandler(this.rbtnDirectoryO_MouseClick);
             this.rbtnDirectoryO.Validating += new System.ComponentModel.CancelEventHandler(this.rbtnDirectoryO_Validating);
             this.rbtnDirectoryN.MouseClick += new MouseEventHandler(this.rbtnDirectoryN_MouseClick);
@@ -454,13 +454,13 @@ namespace PDFConvert.WinForm
             this.tbFolder.ForeColor = Color.FromArgb(100, 100, 100);
             this.tbFolder.Location = new Point(17, 54);
             this.tbFolder.ReadOnly = true;
-            this.tbFolder.Size = new Size(340, 24);
+            this.tbFolder.Size = new Size(342, 24);
             this.tbFolder.MouseDown += new MouseEventHandler(this.tbFolder_MouseDown);
             this.picFolder.Name = "picFolder";
             this.picFolder.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.picFolder.Cursor = Cursors.Hand;
             this.picFolder.Image = Image.FromFile(spathicon + "icon-wenjianjia.png");
-            this.picFolder.Location = new Point(362, 54);
+            this.picFolder.Location = new Point(364, 54);
             this.picFolder.Size = new Size(28, 24);
             this.picFolder.SizeMode = PictureBoxSizeMode.CenterImage;
             this.picFolder.Click += new EventHandler(this.picFolder_Click);
@@ -469,7 +469,7 @@ namespace PDFConvert.WinForm
             this.ucPanelBuffer2.Name = "ucPanelBuffer2";
             this.ucPanelBuffer2.Dock = DockStyle.Fill;
             this.ucPanelBuffer2.Margin = new Padding(0, 7, 0, 0);
-            this.ucPanelBuffer2.Size = new Size(380, 93);
+            this.ucPanelBuffer2.Size = new Size(378, 93);
             this.ucAnimation_StartConvert1.Name = "ucAnimation_StartConvert1";
             this.ucAnimation_StartConvert1.Location = new Point(0, 0);
             this.ucAnimation_StartConvert1.Size = new Size(220, 85);
@@ -563,7 +563,7 @@ namespace PDFConvert.WinForm
             this.ClientSize = new Size(996, 640);
             this.Controls.Add(this.splitconMain);
             this.Font = new Font("Microsoft YaHei", 9F);
-            this.MinimumSize = new Size(760, 480);
+            this.MinimumSize = new Size(900, 582);
             this.Name = "frmMainInfo";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Load += new EventHandler(this.frmMainInfo_Load);
