@@ -39,9 +39,9 @@ namespace PDFConvert.bllConvert
       public string imageStamp;
     }
 
-    public static SplitSettings g_splitsettings;
+    public static SplitSettings g_splitsettings = new SplitSettings { split_page_mode = tsplitpagemode.splitpagemode1 };
     public static WaterSettings g_WaterSettings = new WaterSettings { textStamp = "", imageStamp = "" };
-    public static picFormat pictureFormat;
+    public static picFormat pictureFormat = picFormat.Jpeg;
 
     private const string pdf = ".pdf", word = ".doc.docx", excel = ".xls.xlsx", ppt = ".ppt.pptx", img = ".jpg.jpeg.gif.bmp.png.tif.tiff", ebook = ".epub.mobi.azw3.fb2";
 
