@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PDFConvert.WinForm;
+using PDFConvert.WinForm.Ucontrol;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PDFConvert.Tests
+{
+  /// <summary>
+  /// The program, started once as Program.Main starts it, on a UI thread of its own. Tests drive the main window
+  /// through its own handlers; a watcher answers the dialogs and message boxes it opens and keeps what they said.
+  /// </summary>
+  static class App
+  {
+    public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+    public static frmMainInfo Main;
+    /// <summary>Dialogs seen, as "type: text".</summary>
+    public static readonly List<string> Shown = new List<string>();
+    /// <summary>A test's own answer to a dialog; true when it has closed it.</summary>
+    public static Func<Form, bool> Answer = f => false;
+    const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+    static App()
+    {
+      File.WriteAllText(Path.Combine(Dir, "config.ini"), "[App]\r\nlanguage=en\r\nRunCount=1\r\nOutputDirType=1\r\nwordFormat=2\r\n");
+      Thread ui = new Thread(() => typeof(Program).GetMethod("Main", All).Invoke(null, new object[] { new string[0] }));
+      ui.SetApartmentState(ApartmentState.STA);
+      ui.IsBackground = true;
+      ui.Start();
+      Wait(() => (Main = Application.OpenForms.OfType<frmMainInfo>().FirstOrDefault()) != null && Field<bool>(Main, "loadComplete"), 120);
+      Thread watcher = new Thread(Watch);
+      watcher.IsBackground = true;
+      watcher.Start();
+    }
+
+    static void Watch()
+    {
+      while (true)
+      {
+        Thread.Sleep(300);
+        Form[] forms;
+        try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
+        catch { continue; }
+        foreach (Form f in forms)
+          if (f != Main && f.Visible && f.Modal)
+            try { f.Invoke(new MethodInvoker(() => Close(f))); }
+            catch { }
+      }
+    }
+
+    static void Close(Form f)
+    {
+      if (!f.Visible)
+        return;
+      FieldInfo text = f.GetType().GetField("msgbox_text", All);
+      lock (Shown)
+        Shown.Add(f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text));
+      if (!Answer(f))
+        f.Close();
+    }
+
+    public static void Wait(Func<bool> done, int seconds)
+    {
+      DateTime end = DateTime.Now.AddSeconds(seconds);
+      while (!done())
+      {
+        if (DateTime.Now > end)
+          throw new TimeoutException();
+        Thread.Sleep(200);
+      }
+    }
+
+    public static T Field<T>(object owner, string name)
+    {
+      return (T)owner.GetType().GetField(name, All).GetValue(owner);
+    }
+
+    public static void Ui(Action action)
+    {
+      Main.Invoke(action);
+    }
+
+    public static T Ui<T>(Func<T> func)
+    {
+      return (T)Main.Invoke(func);
+    }
+
+    /// <summary>Calls one of the main window's own methods on the UI thread.</summary>
+    public static object Call(string method, params object[] args)
+    {
+      return Ui(() => typeof(frmMainInfo).GetMethod(method, All).Invoke(Main, args));
+    }
+
+    public static List<string> Seen(Action action)
+    {
+      int from;
+      lock (Shown)
+        from = Shown.Count;
+      action();
+      Thread.Sleep(1000);
+      lock (Shown)
+        return Shown.Skip(from).ToList();
+    }
+
+    public static ItemInfomation[] Rows
+    {
+      get { return Ui(() => Main.lviewFile.Items.Cast<ListViewItem>().Select(i => (ItemInfomation)i.Tag).ToArray()); }
+    }
+
+    /// <summary>Empties the list through the clear button, with its confirm dialog answered Yes.</summary>
+    public static void Clear()
+    {
+      Answer = f => { if (f is frmClearListTips) f.DialogResult = DialogResult.OK; return f is frmClearListTips; };
+      if (Rows.Length > 0)
+        Call("ClearList_Click", null, EventArgs.Empty);
+      Answer = f => false;
+    }
+
+    /// <summary>Chooses a function in the side menu, as a click on its label does.</summary>
+    public static void Choose(string label)
+    {
+      Call("MenuFunc_Click", Field<Control>(Main, label), EventArgs.Empty);
+    }
+
+    /// <summary>Drops files or folders on the list.</summary>
+    public static void Add(params string[] paths)
+    {
+      Call("lviewFile_DragDrop", Main.lviewFile, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    /// <summary>Presses Start and waits until no row is waiting or converting.</summary>
+    public static ItemInfomation[] Start()
+    {
+      Call("uctlStartconvert_02_Click", null, EventArgs.Empty);
+      Wait(() => Ui(() => Main.lviewFile.IsAllFinished && Field<Queue<ListViewItem>>(Main, "fileQueue").Count == 0)
+        && Rows.Any(r => r.Status == StatusType.Done || r.Status == StatusType.Error), 300);
+      return Rows;
+    }
+
+    /// <summary>A whole conversion as a user does it: clear, choose the function, add the files, Start.</summary>
+    public static ItemInfomation[] Convert(string label, params string[] files)
+    {
+      Clear();
+      Choose(label);
+      Add(files);
+      return Start();
+    }
+  }
+}
