@@ -464,11 +464,11 @@ namespace PDFConvert.WinForm
                     }
                     catch
                     {
-                        this.outFolder=Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
+                        this.outFolder=Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/";
                     }
                 }
                 else
-                    this.outFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\";
+                    this.outFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/";
                 string outputDirType = ini_config.read_ini("OutputDirType", "App");
                 // OutputDirType "1" or missing selects the original-folder option with a greyed
                 // folder box. Any other value selects the custom folder and shows outFolder as
