@@ -80,6 +80,9 @@ namespace PDFConvert.WinForm
                 case "lblCword": format = Fconstant.FORMAT.XPS2PDF; break;
             }
             FuncName = lbl.Name;
+            if (lbl_menu != null)
+                lbl_menu.BackColor = Color.White;
+            lbl.BackColor = Color.FromArgb(216, 236, 254);
             lbl_menu = lbl;
             PointFun = new Point(0, lbl.Top + lbl.Parent.Top + 61);
             // 过滤器取自功能接受的文件类型名称，如 "PDF (*.pdf), Word (*.doc;*.docx)"
@@ -188,10 +191,11 @@ namespace PDFConvert.WinForm
         }
 
         /// <summary>
-        /// onlyRunOnce 之后在界面线程上应用当前功能（默认 PDF 转 Word）
+        /// onlyRunOnce 之后在界面线程上应用当前功能（默认 PDF 转 Word），收起转换动画
         /// </summary>
         private void UpdateUI(object sender, EventArgs e)
         {
+            ucAnimation_StartConvert1.Visible = false;
             Label lbl = lbl_menu ?? lblPword;
             ucPicNavigationBar[] bars = { ucpnbPdf, ucpnbPicOther, ucpnbPdfps, ucpnbEbook, ucpnbCaj };
             MenuSwitch_Click(bars[Array.IndexOf(new Control[] { pnlPdf, pnlOther, pnlPdfps, pnlEbook, pnlCAJ }, lbl.Parent)], null);
