@@ -234,6 +234,7 @@ namespace PDFConvert.WinForm
                     }
                     catch
                     {
+                        Process.Start("explorer.exe", "\"" + path + "\"");
                     }
                     break;
                 case 7:
