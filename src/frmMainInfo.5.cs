@@ -146,9 +146,13 @@ namespace PDFConvert.WinForm
             if (lviewFile.Items.Count < 1 || !lviewFile.IsAllFinished)
                 return;
             VerifyList();
+            // 待转换的行须符合当前功能（“转换为”的行按 format2）
             for (int i = lviewFile.Items.Count - 1; i >= 0; i--)
-                if (string.IsNullOrEmpty(((ItemInfomation)lviewFile.Items[i].Tag).ConvertFormat))
+            {
+                ItemInfomation info = (ItemInfomation)lviewFile.Items[i].Tag;
+                if (info.Status == StatusType.Ready && string.IsNullOrEmpty(info.ConvertFormat))
                     VerifyList(i);
+            }
             // 合并（PDF 合并、图片合并为一个 PDF）时一行即处理整个列表
             bool oneForAll = FuncName == "lblPSmerge" || (format == Fconstant.FORMAT.IMG2PDF && rbtnMergeY.Checked);
             lock (fileQueue)
