@@ -4,4 +4,4 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build PDFConvert.sln
 cd tests/bin/Debug/net48
-MONO_IOMAP=all MONO_REGISTRY_PATH="$PWD/registry" LANG=en_US.UTF-8 xvfb-run -a mono xunit.console.exe PDFConvert.Tests.dll -parallel none -noappdomain
+MONO_IOMAP=all MONO_REGISTRY_PATH="$PWD/registry" LANG=en_US.UTF-8 xvfb-run -a sh -c "openbox & mono xunit.console.exe PDFConvert.Tests.exe -parallel none -noappdomain"

@@ -40,6 +40,9 @@ namespace PDFConvert.Tests
       watcher.Start();
     }
 
+    static readonly HashSet<Form> Busy = new HashSet<Form>(), Answered = new HashSet<Form>();
+    static readonly Dictionary<Form, DateTime> Appeared = new Dictionary<Form, DateTime>();
+
     static void Watch()
     {
       while (true)
@@ -50,20 +53,35 @@ namespace PDFConvert.Tests
         catch { continue; }
         foreach (Form f in forms)
           if (f != Main && f.Visible && f.Modal)
-            try { f.Invoke(new MethodInvoker(() => Close(f))); }
-            catch { }
+            lock (Busy)
+              if ((Appeared.ContainsKey(f) ? Appeared[f] : Appeared[f] = DateTime.Now) < DateTime.Now.AddSeconds(-0.5) && Busy.Add(f))
+                try { f.BeginInvoke(new MethodInvoker(() => { try { Close(f); } finally { lock (Busy) Busy.Remove(f); } })); }
+                catch { Busy.Remove(f); }
       }
     }
 
+    /// <summary>Keeps what a dialog says, lets the test answer it once, and closes what is still open after that.</summary>
     static void Close(Form f)
     {
       if (!f.Visible)
         return;
-      FieldInfo text = f.GetType().GetField("msgbox_text", All);
-      lock (Shown)
-        Shown.Add(f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text));
-      if (!Answer(f))
-        f.Close();
+      if (Answered.Add(f))
+      {
+        FieldInfo text = f.GetType().GetField("msgbox_text", All);
+        lock (Shown)
+          Shown.Add(f.GetType().Name + ": " + (text != null ? text.GetValue(f) : f.Text));
+        try
+        {
+          if (Answer(f))
+            return;
+        }
+        catch (Exception e)
+        {
+          lock (Shown)
+            Shown.Add("answer failed: " + e);
+        }
+      }
+      f.Close();
     }
 
     public static void Wait(Func<bool> done, int seconds)
@@ -98,15 +116,19 @@ namespace PDFConvert.Tests
       return Ui(() => typeof(frmMainInfo).GetMethod(method, All).Invoke(Main, args));
     }
 
-    public static List<string> Seen(Action action)
+    /// <summary>What the dialogs said while the action ran and a second after it (or until one of them says what is awaited).</summary>
+    public static List<string> Seen(Action action, string awaited = null)
     {
       int from;
       lock (Shown)
         from = Shown.Count;
       action();
-      Thread.Sleep(1000);
-      lock (Shown)
-        return Shown.Skip(from).ToList();
+      Func<List<string>> since = () => { lock (Shown) return Shown.Skip(from).ToList(); };
+      if (awaited == null)
+        Thread.Sleep(1000);
+      else
+        Wait(() => since().Any(s => s.Contains(awaited)), 30);
+      return since();
     }
 
     public static ItemInfomation[] Rows
@@ -135,12 +157,12 @@ namespace PDFConvert.Tests
       Call("lviewFile_DragDrop", Main.lviewFile, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
     }
 
-    /// <summary>Presses Start and waits until no row is waiting or converting.</summary>
+    /// <summary>Presses Start and waits until no row is converting and one has ended (or the list is empty).</summary>
     public static ItemInfomation[] Start()
     {
       Call("uctlStartconvert_02_Click", null, EventArgs.Empty);
       Wait(() => Ui(() => Main.lviewFile.IsAllFinished && Field<Queue<ListViewItem>>(Main, "fileQueue").Count == 0)
-        && Rows.Any(r => r.Status == StatusType.Done || r.Status == StatusType.Error), 300);
+        && (Rows.Length == 0 || Rows.Any(r => r.Status == StatusType.Done || r.Status == StatusType.Error)), 300);
       return Rows;
     }
 

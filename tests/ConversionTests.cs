@@ -118,5 +118,92 @@ namespace PDFConvert.Tests
       One("lblOppt", Make.Pptx(Path.Combine(dir, "in.pptx"), "Hello from Impress"));
       Assert.Contains("Hello from Impress", string.Join(" ", Make.PdfText(Path.Combine(dir, "in.pdf"))));
     }
+      [Fact]
+    public void SplitWritesEveryPageToItsOwnFile()
+    {
+      string pdf = Pdf("split", 3);
+      One("lblPSsplit", pdf);
+      string[] parts = Directory.GetFiles(Path.GetDirectoryName(pdf), "*.pdf").Where(f => f != pdf).ToArray();
+      Assert.Equal(3, parts.Length);
+      Assert.All(parts, f => Assert.Single(Make.PdfText(f)));
+    }
+
+    [Fact]
+    public void MergeJoinsTheRowsInListOrder()
+    {
+      string dir = Make.Folder("merge");
+      string b = Make.Pdf(Path.Combine(dir, "b.pdf"), "First");
+      string a = Make.Pdf(Path.Combine(dir, "a.pdf"), "Second");
+      ItemInfomation row = App.Convert("lblPSmerge", b, a).First();
+      Assert.Equal(StatusType.Done, row.Status);
+      string[] pages = Make.PdfText(row.FileFullConvertPath);
+      Assert.Equal(new[] { "First", "Second" }, pages);
+    }
+
+    [Fact]
+    public void DecryptWritesACopyWithoutProtection()
+    {
+      string pdf = Pdf("decode", 1);
+      using (PdfSharp.Pdf.PdfDocument doc = PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+      {
+        doc.SecuritySettings.OwnerPassword = "owner";
+        doc.Save(pdf);
+      }
+      string copy = One("lblPSdecode", pdf).FileFullConvertPath;
+      Assert.NotEqual(pdf, copy);
+      Assert.DoesNotContain("/Encrypt", File.ReadAllText(copy));
+      Assert.Contains("Page1 of decode", Make.PdfText(copy)[0]);
+    }
+
+    [Fact]
+    public void CompressWritesASmallerCopy()
+    {
+      string dir = Make.Folder("compress");
+      string pdf = Path.Combine(dir, "in.pdf");
+      using (PdfSharp.Pdf.PdfDocument doc = new PdfSharp.Pdf.PdfDocument())
+      {
+        doc.Options.NoCompression = true;
+        PdfSharp.Drawing.XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(doc.AddPage());
+        using (PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromFile(Make.Image(Path.Combine(dir, "photo.jpg"), ImageFormat.Jpeg)))
+          g.DrawImage(img, 0, 0, 400, 300);
+        doc.Save(pdf);
+      }
+      string copy = One("lblPScompress", pdf).FileFullConvertPath;
+      Assert.True(new FileInfo(copy).Length < new FileInfo(pdf).Length);
+    }
+
+    [Fact]
+    public void ExtractImgSavesTheEmbeddedImages()
+    {
+      string dir = Make.Folder("getimg");
+      string pdf = Path.Combine(dir, "in.pdf");
+      using (PdfSharp.Pdf.PdfDocument doc = new PdfSharp.Pdf.PdfDocument())
+      {
+        PdfSharp.Drawing.XGraphics g = PdfSharp.Drawing.XGraphics.FromPdfPage(doc.AddPage());
+        using (PdfSharp.Drawing.XImage img = PdfSharp.Drawing.XImage.FromFile(Make.Image(Path.Combine(dir, "photo.png"), ImageFormat.Png)))
+          g.DrawImage(img, 0, 0, 120, 80);
+        doc.Save(pdf);
+      }
+      One("lblPSgetimg", pdf);
+      Assert.NotEmpty(Directory.GetFiles(Path.Combine(dir, "in_IMG")));
+    }
+
+    [Fact]
+    public void EbookConvertsTxtToEpub()
+    {
+      string dir = Make.Folder("ebook");
+      string txt = Path.Combine(dir, "book.txt");
+      File.WriteAllText(txt, "Chapter one of the book.");
+      string epub = One("lblEepub", txt).FileFullConvertPath;
+      Assert.EndsWith(".epub", epub);
+      Assert.True(new FileInfo(epub).Length > 0);
+    }
+
+    [Fact]
+    public void CajWordTakesAPdfThroughThePdfLoader()
+    {
+      string docx = One("lblCword", Pdf("caj", 1)).FileFullConvertPath;
+      Assert.Contains("Page1 of caj", Make.DocxText(docx));
+    }
   }
 }
