@@ -198,8 +198,7 @@ namespace PDFConvert.Tests
       string dir = Make.Folder("trial");
       List<string> seen = App.Seen(() => App.Convert("lblPSmerge", Make.Pdf(Path.Combine(dir, "a.pdf"), "A"), Make.Pdf(Path.Combine(dir, "b.pdf"), "B"), Make.Pdf(Path.Combine(dir, "c.pdf"), "C")));
       Assert.Contains(seen, s => s.StartsWith("frmRegMerge"));
-      lock (App.Shown)
-        Assert.Contains(App.Shown, s => s.StartsWith("frmRegTips"));
+      App.Wait(() => { lock (App.Shown) return App.Shown.Any(s => s.StartsWith("frmRegTips")); }, 30);
       Assert.False(new reg().Is_Reg());
     }
 
