@@ -33,7 +33,7 @@ namespace PDFConvert.WinForm
         {
             this.InitializeComponent();
 
-            iniLanguage = ini_config.read_ini("language", "App");
+            iniLanguage = Program.iniLanguage;
             if (string.IsNullOrEmpty(iniLanguage))
                 iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
 

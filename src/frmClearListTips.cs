@@ -8,7 +8,7 @@ namespace PDFConvert.WinForm
 {
     public class frmClearListTips : bllSkinForm.SkinChild
     {
-        private string iniLanguage = PDFConvert.bllBase.ini_config.read_ini("language", "App");
+        private string iniLanguage = Program.iniLanguage;
         private string spath01 = string.Empty;
         private string spathicon = string.Empty;
         private IContainer components;

@@ -36,7 +36,7 @@ namespace PDFConvert.WinForm
 
         public frmDownloadTip()
         {
-            this.iniLanguage = ini_config.read_ini("language", "App");
+            this.iniLanguage = Program.iniLanguage;
             if (string.IsNullOrEmpty(this.iniLanguage))
                 this.iniLanguage = CultureInfo.InstalledUICulture.Name;
             this.InitializeComponent();

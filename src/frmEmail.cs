@@ -11,7 +11,7 @@ namespace PDFConvert.WinForm
     /// </summary>
     public class frmEmail : bllSkinForm.SkinChild
     {
-        private string iniLanguage = ini_config.read_ini("language", "App");
+        private string iniLanguage = Program.iniLanguage;
         private string spathicon = Application.StartupPath + "/images/";
         private PictureBox pbClose = new PictureBox();
         private Label lblConfirm = new Label();

@@ -49,7 +49,7 @@ namespace PDFConvert.WinForm
 		public frmPasswordDlg(string file_name)
 		{
 			this.file_name = file_name;
-			iniLanguage = ini_config.read_ini("language", "App");
+			iniLanguage = Program.iniLanguage;
 			if (string.IsNullOrEmpty(iniLanguage))
 			{
 				iniLanguage = CultureInfo.InstalledUICulture.Name;

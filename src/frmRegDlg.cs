@@ -31,14 +31,13 @@ namespace PDFConvert.WinForm
             InitializeComponent();
 
             #region 多语言 功能
-            // An empty config value falls back to the installed UI culture name, for example
-            // "en-US".
-            iniLanguage = ini_config.read_ini("language", "App");
+            // The program's language (Program.iniLanguage): zh-cn, zh-tw, ja or en.
+            iniLanguage = Program.iniLanguage;
             if (string.IsNullOrEmpty(iniLanguage))
                 iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
 
             // The language folder path ends in a backslash. For example, StartupPath C:\App with
-            // zh-CN gives C:\App\zh-CN\.
+            // zh-cn gives C:\App\zh-cn\.
             spath01 = Application.StartupPath + "\\" + iniLanguage + "\\";
             pagthicon = Application.StartupPath + "/images/";
             xmlHandle xmlh = new xmlHandle(iniLanguage, spath01);
@@ -169,9 +168,8 @@ namespace PDFConvert.WinForm
             #region 获取set.ini里面对应的mainTitle
             IniFile setFile = new IniFile(Application.StartupPath + "\\Set.ini");
             string val = string.Empty;
-            // Matching uses the whole lower-cased culture name, so only "zh-cn", "en", "ja" and
-            // "zh-tw" select a title. A fallback culture such as "en-US" matches none and ends in
-            // the placeholder below.
+            // Only "zh-cn", "en", "ja" and "zh-tw" select a title; with no Set.ini entry for the
+            // language the placeholder below is used.
             if (setFile.IniReadValue("Install", "MainTitle_ChineseSimplified", "", "utf-8", 1024) != "" && iniLanguage.ToLower() == "zh-cn")
                 val = setFile.IniReadValue("Install", "MainTitle_ChineseSimplified", "", "utf-8", 1024);
 

@@ -15,19 +15,17 @@ namespace PDFConvert.WinForm
 
 
         /// <summary>
-        /// Builds the localized prompt. The language comes from the App section's "language" key
-        /// and falls back to the installed UI culture name, such as "zh-CN", when that key is
-        /// empty.
+        /// Builds the localized prompt in the program's language (Program.iniLanguage).
         /// </summary>
         public frmRegMerge()
         {
-            iniLanguage = ini_config.read_ini("language", "App");
+            iniLanguage = Program.iniLanguage;
             if (String.IsNullOrEmpty(iniLanguage)) iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
             // Must run before the xmlHandle calls, because this.Name and the controls they receive
             // are only set inside InitializeComponent.
             InitializeComponent();
             // Per-language folder beside the executable. For example, StartupPath "C:\App" with
-            // "en-US" gives "C:\App\en-US\".
+            // "en" gives "C:\App\en\".
             spath01 = System.Windows.Forms.Application.StartupPath + "\\" + iniLanguage + "\\";
             xmlHandle x01 = new xmlHandle(iniLanguage, spath01);
             x01.comPropertyForm(this.Name, this);

@@ -15,18 +15,17 @@ namespace PDFConvert.WinForm
 
 
         /// <summary>
-        /// Builds the localized prompt. The language is read from the App section's "language" key,
-        /// or else from the installed UI culture name, such as "zh-CN".
+        /// Builds the localized prompt in the program's language (Program.iniLanguage).
         /// </summary>
         public frmRegTips()
         {
-            iniLanguage = ini_config.read_ini("language", "App");
+            iniLanguage = Program.iniLanguage;
             if (String.IsNullOrEmpty(iniLanguage)) iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
             // Has to come before the xmlHandle calls, since this.Name and every control they touch
             // are assigned here.
             InitializeComponent();
             // Language folder next to the executable. For example, StartupPath "C:\App" and
-            // "en-US" give "C:\App\en-US\".
+            // "en" give "C:\App\en\".
             spath01 = System.Windows.Forms.Application.StartupPath + "\\" + iniLanguage + "\\";
             xmlHandle x01 = new xmlHandle(iniLanguage, spath01);
             x01.comPropertyForm(this.Name, this);

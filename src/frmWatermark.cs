@@ -19,7 +19,7 @@ namespace PDFConvert.WinForm
   {
 
     private int radioSelect;
-    string iniLanguage = ini_config.read_ini("language", "App");
+    string iniLanguage = Program.iniLanguage;
     private string spath01 = string.Empty;
     public frmWatermark()
     {

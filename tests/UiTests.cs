@@ -30,6 +30,12 @@ namespace PDFConvert.Tests
       Assert.Equal("en", Program.iniLanguage);
       Assert.Equal("PDF to Word", App.Ui(() => App.Field<Control>(App.Main, "lblPword").Text.Trim()));
       Assert.All(App.Field<Thread[]>(App.Main, "thread"), t => Assert.True(t.IsAlive));
+      // Each language's folder in the build output holds the window's layout and its texts.
+      foreach (string lan in new[] { "zh-cn", "zh-tw", "ja", "en" })
+      {
+        new xmlHandle(lan, App.Dir + lan + "/");
+        Assert.NotEmpty(GetINI.Language_Load(lan, "frmMainInfo", "lblPword"));
+      }
     }
 
     [Fact]
