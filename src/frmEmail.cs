@@ -40,14 +40,22 @@ namespace PDFConvert.WinForm
                 this.tbContent.Focus();
                 return;
             }
+            string mail = "mailto:?subject=" + Uri.EscapeDataString(Program.mainTitle + " " + Program.httpVersionCurrent) + "&body=" + Uri.EscapeDataString(this.tbContent.Text);
             try
             {
-                Process.Start("mailto:?subject=" + Uri.EscapeDataString(Program.mainTitle + " " + Program.httpVersionCurrent) + "&body=" + Uri.EscapeDataString(this.tbContent.Text));
+                Process.Start(mail);
             }
-            catch (Exception ex)
+            catch
             {
-                MessageBox.Show(ex.Message);
-                return;
+                try
+                {
+                    Process.Start("iexplore.exe", mail);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
             }
             this.DialogResult = DialogResult.OK;
             this.Close();

@@ -576,7 +576,7 @@ namespace PDFConvert.WinForm
             iniName.write_ini("win_RigthMenuParams", "AlreadyRun", "App");
             if (params1.Contains(".") && !string.IsNullOrEmpty(params1))
             {
-                string[] strArray = params1.ToLower().Replace("www.converter.example", "@").Replace("AlreadyRun".ToLower(), "").Split('@');
+                string[] strArray = params1.Replace("www.converter.example", "@").Replace("AlreadyRun", "").Split('@');
                 if (strArray.Length > 0)
                 {
                     for (int i = 0; i < strArray.Length; i++)

@@ -43,7 +43,7 @@ namespace PDFConvert.Tests
     {
       App.Clear();
       App.Choose("lblPword");
-      string pdf = Pdf("argument");
+      string pdf = Pdf("Argument");
       App.Ui(() => new ini_config("config.ini").write_ini("win_RigthMenuParams", "AlreadyRun" + "www.converter.example" + pdf, "App"));
       App.Call("addNewFile");
       Assert.Equal(new[] { pdf }, App.Rows.Select(r => r.FileFullPath));
@@ -241,11 +241,21 @@ namespace PDFConvert.Tests
       string log = Browser("menu");
       ContextMenuStrip menu = App.Field<ContextMenuStrip>(App.Main, "contextMenuStrip2");
       Func<string, List<string>> click = item => App.Seen(() => App.Call("tsmitemMenu_Click", menu, new ToolStripItemClickedEventArgs(App.Field<ToolStripItem>(App.Main, item))));
+      App.Answer = f =>
+      {
+        if (!(f is frmEmail))
+          return false;
+        f.Controls.OfType<TextBox>().Single().Text = "Hello there";
+        typeof(frmEmail).GetMethod("lblConfirm_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+        return true;
+      };
       Assert.Contains(click("tsmitemFeedback"), s => s.StartsWith("frmEmail"));
+      App.Answer = f => false;
       Assert.Contains(click("tsmitemUpdate"), s => s.StartsWith("frmCheckUpdate"));
       click("tsmitemAbout");
       click("tsmitemTutorial");
-      App.Wait(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 20);
+      App.Wait(() => File.Exists(log) && File.ReadAllLines(log).Length == 3, 20);
+      Assert.Contains(File.ReadAllLines(log), l => l.StartsWith("mailto:") && l.Contains("Hello%20there"));
     }
 
     static readonly string SystemPath = Environment.GetEnvironmentVariable("PATH");
