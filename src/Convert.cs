@@ -1447,8 +1447,8 @@ namespace PDFConvert.WinForm
                             // and skips filtering.
                             if (strPages != string.Empty && !strPages.Contains(mb) && rate == 0)
                             {
-                                string filterPage = PDFConvert.bllConvert.Fpagenum.numberDeduction(strPages, strappTips, pages);
-                                List<int> pageLst = PDFConvert.bllConvert.Fpagenum.GetPage(PDFConvert.bllConvert.Fpagenum.strMergeNum(filterPage, true), pages, strappTips);
+                                string filterPage = PDFConvert.bllConvert.Fpagenum.numberDeduction(strPages, strappTips, doc.Pages.Count);
+                                List<int> pageLst = PDFConvert.bllConvert.Fpagenum.GetPage(PDFConvert.bllConvert.Fpagenum.strMergeNum(filterPage, true), doc.Pages.Count, strappTips);
                                 if (pageLst != null && pageLst.Count > 0) doc.Pages.Delete(pageLst.ToArray());
                                 FileToHTML(doc, startBar, endBar, dlg, fileType, lv);
                                 doc.FreeMemory();

@@ -157,6 +157,16 @@ namespace PDFConvert.Tests
       Call("lviewFile_DragDrop", Main.lviewFile, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
     }
 
+    /// <summary>Types a page range for the first row in its page box and presses Enter, as the row menu's Page Set does.</summary>
+    public static void Range(string pages)
+    {
+      Ui(() => Main.lviewFile.Items[0].Selected = true);
+      Call("tsmiItem_Click", Field<ToolStripItem>(Main, "tsmiPageSet"), EventArgs.Empty);
+      Control box = Field<Control>(Main, "uctblPage");
+      Ui(() => box.Text = pages);
+      Call("comboBoxPage_KeyDown", box, new KeyEventArgs(Keys.Enter));
+    }
+
     /// <summary>Presses Start and waits until no row is converting and one has ended (or the list is empty).</summary>
     public static ItemInfomation[] Start()
     {

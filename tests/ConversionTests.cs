@@ -58,11 +58,19 @@ namespace PDFConvert.Tests
     }
 
     [Fact]
-    public void PdfToHtmlWritesThePageAndItsFilesFolder()
+    public void PdfToHtmlKeepsTheRowsRangeWithItsFilesFolder()
     {
-      string html = One("lblPhtml", Pdf("html", 2)).FileFullConvertPath;
-      Assert.Contains("Page2 of html", File.ReadAllText(html));
-      Assert.True(File.Exists(Path.ChangeExtension(html, null) + "_files/style.css"));
+      App.Clear();
+      App.Choose("lblPhtml");
+      App.Add(Pdf("html", 7));
+      App.Range("2-4");
+      App.Start();
+      string html = App.Rows.Single().FileFullConvertPath, text = File.ReadAllText(html);
+      Assert.All(new[] { 2, 3, 4 }, i => Assert.Contains("Page" + i + " of html", text));
+      Assert.All(new[] { 1, 5, 6 }, i => Assert.DoesNotContain("Page" + i + " of html", text));
+      string files = Path.ChangeExtension(html, null) + "_files";
+      Assert.True(File.Exists(files + "/style.css"));
+      Assert.Equal(3, Directory.GetFiles(files, "*.png").Length);
     }
 
     [Fact]

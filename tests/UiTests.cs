@@ -19,11 +19,6 @@ namespace PDFConvert.Tests
       return Make.Pdf(Path.Combine(Make.Folder(test), "in.pdf"), Enumerable.Range(1, pages).Select(i => "Page" + i).ToArray());
     }
 
-    static void Press(Control control, Keys key)
-    {
-      App.Call("comboBoxPage_KeyDown", control, new KeyEventArgs(key));
-    }
-
     [Fact]
     public void StartOpensTheWindowInTheConfiguredLanguageAndStartsTheWorkers()
     {
@@ -100,11 +95,7 @@ namespace PDFConvert.Tests
       App.Clear();
       App.Choose("lblPtxt");
       App.Add(Pdf("range", 5));
-      App.Ui(() => App.Main.lviewFile.Items[0].Selected = true);
-      App.Call("tsmiItem_Click", App.Field<ToolStripItem>(App.Main, "tsmiPageSet"), EventArgs.Empty);
-      Control box = App.Field<Control>(App.Main, "uctblPage");
-      App.Ui(() => box.Text = "2 - 3 ,1");
-      Press(box, Keys.Enter);
+      App.Range("2 - 3 ,1");
       Assert.Equal("1-3", App.Ui(() => App.Main.lviewFile.Items[0].SubItems[3].Text));
       string text = File.ReadAllText(App.Start().Single().FileFullConvertPath);
       Assert.Contains("Page3", text);
