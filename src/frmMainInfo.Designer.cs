@@ -518,6 +518,7 @@ namespace PDFConvert.WinForm
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             MenuItems(this.contextMenuStrip1.Items, this.tsmiStart, this.tsmiClear, this.toolStripMenuItem1, this.tsmiPageSet, this.tsmiAddWater, this.tsmiPicFormat, this.tsmiConvertTo);
             MenuItems(this.tsmiPicFormat.DropDownItems, this.tsmiPicJPG, this.tsmiPicPNG, this.tsmiPicBMP, this.tsmiPicGIF, this.tsmiPicTIF, this.tsmiPicEMF, this.tsmiPicWMF);
+            this.tsmiPicJPG.Checked = true;
             MenuItems(this.tsmiConvertTo.DropDownItems, this.tsmiConvertWord, this.tsmiConvertExcel, this.tsmiConvertPic, this.tsmiConvertHtml, this.tsmiConvertPpt, this.tsmiConvertTxt);
             this.toolStripMenuItem1.Name = "toolStripMenuItem1";
             this.tsmiPicFormat.Name = "tsmiPicFormat";

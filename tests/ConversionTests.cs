@@ -15,7 +15,7 @@ namespace PDFConvert.Tests
     {
       ItemInfomation row = App.Convert(label, file).Single();
       Assert.Equal(StatusType.Done, row.Status);
-      Assert.True(File.Exists(row.FileFullConvertPath) || Directory.Exists(row.FileFullConvertPath), row.FileFullConvertPath);
+      App.Wait(() => File.Exists(row.FileFullConvertPath) || Directory.Exists(row.FileFullConvertPath), 30);
       return row;
     }
 

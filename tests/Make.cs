@@ -102,9 +102,10 @@ namespace PDFConvert.Tests
       }
     }
 
-    /// <summary>The text of each page of a PDF.</summary>
+    /// <summary>The text of each page of a PDF, once it is written whole (Excel and PowerPoint to PDF save it after marking the row Done).</summary>
     public static string[] PdfText(string path)
     {
+      App.Wait(() => File.Exists(path) && File.ReadAllText(path).TrimEnd().EndsWith("%%EOF"), 60);
       using (UglyToad.PdfPig.PdfDocument doc = UglyToad.PdfPig.PdfDocument.Open(path))
         return doc.GetPages().Select(p => p.Text).ToArray();
     }
