@@ -2673,8 +2673,8 @@ namespace PDFConvert.WinForm
                     //图像水印
                     imageStamp = new Aspose.Pdf.ImageStamp(PDFConvert.bllConvert.Fconstant.g_WaterSettings.imageStamp);
                 else imageStamp = null;
-                // The watermark pass runs only when both stamps are set.
-                if (textStamp != null && imageStamp != null)
+                // The watermark pass runs when either stamp is set.
+                if (textStamp != null || imageStamp != null)
                 {
                     PDFConvert.bllConvert.Fwatermark.PdfWaterMark(new Document(outPath), textStamp, imageStamp).Save(outPath);
                 }

@@ -159,7 +159,7 @@ namespace PDFConvert.WinForm
             {
                 foreach (ListViewItem lvi in lviewFile.Items)
                 {
-                    if (((ItemInfomation)lvi.Tag).Status != StatusType.Ready)
+                    if (((ItemInfomation)lvi.Tag).Status != StatusType.Ready || fileQueue.Contains(lvi))
                         continue;
                     fileQueue.Enqueue(lvi);
                     if (oneForAll)
@@ -379,7 +379,6 @@ namespace PDFConvert.WinForm
                 fileQueue.Enqueue(lvi);
             isStart = true;
             ucAnimation_StartConvert1.Visible = true;
-            SetThreeButtonValidate(false);
         }
 
         /// <summary>

@@ -128,11 +128,17 @@ namespace PDFConvert.Tests
     {
       App.Clear();
       App.Choose("lblPword");
-      App.Add(Pdf("convertto"));
+      string pdf = Pdf("convertto");
+      App.Add(pdf, Make.Pdf(Path.Combine(Path.GetDirectoryName(pdf), "other.pdf"), "Other"));
       App.Ui(() => App.Main.lviewFile.Items[0].Selected = true);
       App.Call("tsmiItem_Click", App.Field<ToolStripItem>(App.Main, "tsmiConvertTxt"), EventArgs.Empty);
-      App.Wait(() => App.Rows.Single().Status == StatusType.Done, 60);
-      Assert.EndsWith(".txt", App.Rows.Single().FileFullConvertPath);
+      App.Wait(() => App.Rows[0].Status == StatusType.Done, 60);
+      Assert.EndsWith(".txt", App.Rows[0].FileFullConvertPath);
+      // The other row, still Ready, is converted by Start to the chosen function's target.
+      Assert.True(App.Ui(() => App.Field<Control>(App.Main, "uctlStartconvert_02").Enabled));
+      App.Call("uctlStartconvert_02_Click", null, EventArgs.Empty);
+      App.Wait(() => App.Rows[1].Status == StatusType.Done, 60);
+      Assert.EndsWith(".docx", App.Rows[1].FileFullConvertPath);
     }
 
     [Fact]
@@ -149,10 +155,10 @@ namespace PDFConvert.Tests
       App.Call("tsmiItem_Click", App.Field<ToolStripItem>(App.Main, "tsmiAddWater"), EventArgs.Empty);
       App.Answer = f => false;
       string dir = Make.Folder("watermark");
-      ItemInfomation row = App.Convert("lblOexcel", Make.Xlsx(Path.Combine(dir, "in.xlsx"), "Sheet text")).Single();
+      ItemInfomation excel = App.Convert("lblOexcel", Make.Xlsx(Path.Combine(dir, "in.xlsx"), "Sheet text")).Single();
+      ItemInfomation word = App.Convert("lblOword", Make.Docx(Path.Combine(dir, "doc.docx"), "Word text")).Single();
       PDFConvert.bllConvert.Fconstant.g_WaterSettings.textStamp = "";
-      Assert.Equal(StatusType.Done, row.Status);
-      Assert.Contains("Draft42", string.Join(" ", Make.PdfText(row.FileFullConvertPath)));
+      Assert.All(new[] { excel, word }, row => Assert.Contains("Draft42", string.Join(" ", Make.PdfText(row.FileFullConvertPath))));
     }
       [Fact]
     public void PasswordDialogOpensTheFileAndRefusesAWrongPasswordOrCancel()

@@ -17,7 +17,7 @@ namespace PDFConvert.WinForm.Ucontrol
             this.lblWater.BackColor = Color.Transparent;
             this.lblWater.AutoSize = true;
             this.lblWater.Location = new Point(1, 1);
-            this.lblWater.Click += (s, e) => this.Focus();
+            this.lblWater.MouseClick += (s, e) => { this.Focus(); this.OnMouseClick(e); };
             this.Controls.Add(this.lblWater);
         }
 
