@@ -1,4 +1,4 @@
-// Stand-in for the paid Aspose.Pdf library: renders a page to an .emf file (a PNG raster from pdftoppm under that name).
+// Stand-in for the paid Aspose.Pdf library: renders a page to an .emf file (a metafile written by LibreOffice Draw).
 namespace Aspose.Pdf.Devices
 {
   public class EmfDevice : ImageDevice

@@ -1,4 +1,4 @@
-// Stand-in for the paid Aspose.Pdf library: base of the page renderers; poppler pdftoppm renders the page.
+// Stand-in for the paid Aspose.Pdf library: base of the page renderers; poppler pdftoppm renders the page, LibreOffice Draw the EMF.
 using System.Drawing.Imaging;
 
 namespace Aspose.Pdf.Devices
@@ -9,9 +9,19 @@ namespace Aspose.Pdf.Devices
     readonly ImageFormat format;
     protected ImageDevice(Resolution resolution, ImageFormat imageFormat) { dpi = resolution == null ? 150 : resolution.Dpi; format = imageFormat; }
 
-    /// <summary>Renders the page to the file: JPEG and PNG straight from pdftoppm, BMP and GIF re-encoded by System.Drawing, EMF as the PNG raster.</summary>
+    /// <summary>Renders the page to the file: JPEG and PNG straight from pdftoppm, BMP and GIF re-encoded by System.Drawing,
+    /// EMF as a metafile LibreOffice Draw writes from a one-page PDF of the page (it converts only a document's first page).</summary>
     public void Process(Page page, string outputFileName)
     {
+      if (format == ImageFormat.Emf)
+      {
+        PdfSharp.Pdf.PdfDocument one = new PdfSharp.Pdf.PdfDocument();
+        one.AddPage(page.Owner.ImportCopy().Pages[page.Number - 1]);
+        System.IO.MemoryStream ms = new System.IO.MemoryStream();
+        one.Save(ms, false);
+        System.IO.File.WriteAllBytes(outputFileName, Tools.Office(ms.ToArray(), ".pdf", "emf", "draw_pdf_import"));
+        return;
+      }
       byte[] data = Tools.Render(page.Owner.Bytes(), page.Number, dpi, format == ImageFormat.Jpeg);
       if (format == ImageFormat.Bmp || format == ImageFormat.Gif)
         using (System.Drawing.Image img = System.Drawing.Image.FromStream(new System.IO.MemoryStream(data))) img.Save(outputFileName, format);
