@@ -1,6 +1,9 @@
 // Stand-in for the paid Aspose.Pdf library: a PDF held by PDFsharp; text through PdfPig, conversions through Open XML SDK, NPOI and LibreOffice.
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.IO;
 using SharpDocument = PdfSharp.Pdf.PdfDocument;
 using PigDocument = UglyToad.PdfPig.PdfDocument;
@@ -29,6 +32,8 @@ namespace Aspose.Pdf
     byte[] bytes;
     SharpDocument importCopy;
     PigDocument pig;
+    // Set by OptimizeResources: saved without what PDFsharp's save adds (see Bare).
+    bool bare;
     readonly object sync = new object();
 
     public Document() { Pdf = new SharpDocument(); }
@@ -66,7 +71,7 @@ namespace Aspose.Pdf
         Drawn.Clear();
         MemoryStream ms = new MemoryStream();
         Pdf.Save(ms, false);
-        bytes = ms.ToArray(); importCopy = null; pig = null; cacheVersion = Version;
+        bytes = bare ? Bare(ms.ToArray()) : ms.ToArray(); importCopy = null; pig = null; cacheVersion = Version;
         // PDFsharp saves a document only once, so it is read back to stay usable.
         Pdf = PdfReader.Open(new MemoryStream(bytes), PdfDocumentOpenMode.Modify);
         return bytes;
@@ -141,7 +146,8 @@ namespace Aspose.Pdf
       Version++;
     }
 
-    /// <summary>Recompresses JPEG images at the given quality where that is smaller, and compresses the streams.</summary>
+    /// <summary>Recompresses JPEG images at the given quality where that is smaller, compresses the streams, links duplicate
+    /// streams to one copy and saves without what PDFsharp's save adds (see Bare); that save leaves out unreferenced objects.</summary>
     public void OptimizeResources(OptimizationOptions strategy)
     {
       Pdf.Options.CompressContentStreams = true;
@@ -164,7 +170,67 @@ namespace Aspose.Pdf
           catch { }
         }
       }
+      if (strategy.LinkDuplcateStreams) LinkDuplicateStreams();
+      bare = true;
       Version++;
+    }
+
+    /// <summary>Points every reference to a stream at the first stream with the same dictionary and data.</summary>
+    void LinkDuplicateStreams()
+    {
+      Dictionary<string, PdfReference> first = new Dictionary<string, PdfReference>();
+      Dictionary<PdfReference, PdfReference> same = new Dictionary<PdfReference, PdfReference>();
+      using (System.Security.Cryptography.SHA256 sha = System.Security.Cryptography.SHA256.Create())
+        foreach (PdfObject obj in Pdf.Internals.GetAllObjects())
+        {
+          PdfDictionary dict = obj as PdfDictionary;
+          if (dict == null || dict.Stream == null || dict.Reference == null) continue;
+          string key = dict + System.Convert.ToBase64String(sha.ComputeHash(dict.Stream.Value));
+          if (first.TryGetValue(key, out PdfReference keep)) same[dict.Reference] = keep;
+          else first[key] = dict.Reference;
+        }
+      if (same.Count > 0) foreach (PdfObject obj in Pdf.Internals.GetAllObjects()) Relink(obj, same);
+    }
+
+    /// <summary>Replaces references found in the item and the dictionaries and arrays written inside it.</summary>
+    static PdfItem Relink(PdfItem item, Dictionary<PdfReference, PdfReference> same)
+    {
+      if (item is PdfReference reference) return same.TryGetValue(reference, out PdfReference keep) ? keep : item;
+      if (item is PdfDictionary dict)
+        foreach (string key in new List<string>(dict.Elements.Keys)) dict.Elements[key] = Relink(dict.Elements[key], same);
+      else if (item is PdfArray array)
+        for (int i = 0; i < array.Elements.Count; i++) array.Elements[i] = Relink(array.Elements[i], same);
+      return item;
+    }
+
+    /// <summary>A file saved by PDFsharp without the XMP metadata, document information, ID and page transparency groups its save
+    /// adds (PDFsharp 6.2 has no option to leave them out). PDFsharp writes objects 1..n in order, so each runs up to the next;
+    /// they keep their numbers and the dropped ones are listed as free.</summary>
+    static byte[] Bare(byte[] saved)
+    {
+      System.Text.Encoding latin1 = System.Text.Encoding.GetEncoding(28591);
+      string pdf = latin1.GetString(saved);
+      int xref = pdf.LastIndexOf("\nxref\n", System.StringComparison.Ordinal) + 1, trailer = pdf.IndexOf("trailer", xref, System.StringComparison.Ordinal);
+      List<int> at = new List<int>();
+      foreach (Match m in Regex.Matches(pdf.Substring(xref, trailer - xref), @"(\d{10}) \d{5} n")) at.Add(int.Parse(m.Groups[1].Value));
+      string[] objs = new string[at.Count];
+      for (int i = 0; i < at.Count; i++) objs[i] = pdf.Substring(at[i], (i + 1 < at.Count ? at[i + 1] : xref) - at[i]);
+      string root = Regex.Match(pdf.Substring(trailer), @"/Root (\d+) 0 R").Groups[1].Value;
+      string info = Regex.Match(pdf.Substring(trailer), @"/Info (\d+) 0 R").Groups[1].Value;
+      string meta = Regex.Match(objs[int.Parse(root) - 1], @"/Metadata (\d+) 0 R").Groups[1].Value;
+      objs[int.Parse(root) - 1] = objs[int.Parse(root) - 1].Replace("/Metadata " + meta + " 0 R", "");
+      System.Text.StringBuilder body = new System.Text.StringBuilder(pdf.Substring(0, at[0]));
+      System.Text.StringBuilder table = new System.Text.StringBuilder("xref\n0 " + (at.Count + 1) + "\n0000000000 65535 f \n");
+      for (int i = 0; i < at.Count; i++)
+        if ((i + 1).ToString() == info || (i + 1).ToString() == meta) table.Append("0000000000 65535 f \n");
+        else
+        {
+          table.Append(body.Length.ToString("D10") + " 00000 n \n");
+          body.Append(objs[i].Replace("/Group<</CS/DeviceRGB/S/Transparency>>", ""));
+        }
+      int start = body.Length;
+      body.Append(table).Append("trailer\n<</Root " + root + " 0 R/Size " + (at.Count + 1) + ">>\nstartxref\n" + start + "\n%%EOF\n");
+      return latin1.GetBytes(body.ToString());
     }
   }
 }
