@@ -1,6 +1,8 @@
+using System;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using NPOI.HSSF.UserModel;
 using PDFConvert.WinForm.Ucontrol;
@@ -83,12 +85,20 @@ namespace PDFConvert.Tests
     }
 
     [Fact]
-    public void PdfToImageWritesAJpegPerPage()
+    public void PdfToImageWritesAJpegPerPageAndAnEmfWhenChosen()
     {
       string pdf = Pdf("img", 2);
       One("lblPimg", pdf);
       string[] jpgs = Directory.GetFiles(Path.ChangeExtension(pdf, null) + "_IMG", "*.jpg");
       Assert.Equal(2, jpgs.Length);
+      Func<string, object> pic = item => App.Call("tsmiItem_Click", App.Field<ToolStripItem>(App.Main, item), EventArgs.Empty);
+      pic("tsmiPicEMF");
+      try { One("lblPimg", pdf); }
+      finally { pic("tsmiPicJPG"); }
+      string[] emfs = Directory.GetFiles(Path.ChangeExtension(pdf, null) + "_IMG", "*.emf");
+      Assert.Equal(2, emfs.Length);
+      // An Enhanced Metafile starts with its header record, which holds " EMF" at offset 40.
+      Assert.All(emfs, f => Assert.Equal(" EMF", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(f), 40, 4)));
     }
 
     [Fact]
@@ -178,6 +188,10 @@ namespace PDFConvert.Tests
       }
       string copy = One("lblPScompress", pdf).FileFullConvertPath;
       Assert.True(new FileInfo(copy).Length < new FileInfo(pdf).Length);
+      string text = Pdf("compress-text", 3);
+      copy = One("lblPScompress", text).FileFullConvertPath;
+      Assert.True(new FileInfo(copy).Length <= new FileInfo(text).Length);
+      Assert.Equal(Make.PdfText(text), Make.PdfText(copy));
     }
 
     [Fact]
