@@ -509,7 +509,9 @@ namespace PDFConvert.WinForm
                             }
                         }
                     }
-                    //最后执行一次清除已转换而移除的对象
+                    //最后执行一次清除已转换而移除的对象（控件在界面线程上更新：Mono 下别的线程重绘控件会损坏 GDI+ 的区域）
+                    BeginInvoke(new MethodInvoker(delegate
+                    {
                     try
                     {
                         if (FuncName != "lblPSmerge")
@@ -547,6 +549,7 @@ namespace PDFConvert.WinForm
                             buttonEnabled(true);
                         else
                             buttonEnabled(false);
+                    }));
 
                     System.Threading.Thread.Sleep(500);
                 }
