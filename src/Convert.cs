@@ -35,7 +35,7 @@ namespace PDFConvert.WinForm
         /// <param name="sender"></param>
         /// <param name="e"></param>
         public event ErrorMessageHandler ErrorMessageEvent;
-        static string strLan = Program.iniLanguage.ToLower();
+        static string strLan = Program.iniLanguage;
 
         #region 各类实例
         private Aspose.Pdf.Document pdf_doc;
@@ -49,7 +49,7 @@ namespace PDFConvert.WinForm
         private int pages;
         public string OtherMessage = string.Empty;
         private string outPath;
-        private string strappTips = PDFConvert.bllBase.GetINI.Language_Load(Program.iniLanguage.ToLower(), "Convert.cs", "MSG_11");
+        private string strappTips = PDFConvert.bllBase.GetINI.Language_Load(Program.iniLanguage, "Convert.cs", "MSG_11");
         private string err_msg = string.Empty;
         private bool disposed = false;
         System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(frmMainInfo));

@@ -34,8 +34,6 @@ namespace PDFConvert.WinForm
             this.InitializeComponent();
 
             iniLanguage = Program.iniLanguage;
-            if (string.IsNullOrEmpty(iniLanguage))
-                iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
 
             this.pagthicon = Application.StartupPath + @"/images/";
 

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -37,8 +36,6 @@ namespace PDFConvert.WinForm
         public frmDownloadTip()
         {
             this.iniLanguage = Program.iniLanguage;
-            if (string.IsNullOrEmpty(this.iniLanguage))
-                this.iniLanguage = CultureInfo.InstalledUICulture.Name;
             this.InitializeComponent();
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.Text = GetINI.Language_Load(this.iniLanguage, this.Name, "this.Text");

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using PDFConvert.bllBase;
@@ -50,10 +49,6 @@ namespace PDFConvert.WinForm
 		{
 			this.file_name = file_name;
 			iniLanguage = Program.iniLanguage;
-			if (string.IsNullOrEmpty(iniLanguage))
-			{
-				iniLanguage = CultureInfo.InstalledUICulture.Name;
-			}
 			InitializeComponent();
 			spath01 = Application.StartupPath + "\\" + iniLanguage + "\\";
 			spathicon = Application.StartupPath + "/images/";

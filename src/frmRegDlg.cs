@@ -33,8 +33,6 @@ namespace PDFConvert.WinForm
             #region 多语言 功能
             // The program's language (Program.iniLanguage): zh-cn, zh-tw, ja or en.
             iniLanguage = Program.iniLanguage;
-            if (string.IsNullOrEmpty(iniLanguage))
-                iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
 
             // The language folder path ends in a backslash. For example, StartupPath C:\App with
             // zh-cn gives C:\App\zh-cn\.

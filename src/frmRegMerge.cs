@@ -20,7 +20,6 @@ namespace PDFConvert.WinForm
         public frmRegMerge()
         {
             iniLanguage = Program.iniLanguage;
-            if (String.IsNullOrEmpty(iniLanguage)) iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
             // Must run before the xmlHandle calls, because this.Name and the controls they receive
             // are only set inside InitializeComponent.
             InitializeComponent();

@@ -20,7 +20,6 @@ namespace PDFConvert.WinForm
         public frmRegTips()
         {
             iniLanguage = Program.iniLanguage;
-            if (String.IsNullOrEmpty(iniLanguage)) iniLanguage = System.Globalization.CultureInfo.InstalledUICulture.Name;
             // Has to come before the xmlHandle calls, since this.Name and every control they touch
             // are assigned here.
             InitializeComponent();
