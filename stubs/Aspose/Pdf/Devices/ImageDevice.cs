@@ -15,11 +15,9 @@ namespace Aspose.Pdf.Devices
     {
       if (format == ImageFormat.Emf)
       {
-        PdfSharp.Pdf.PdfDocument one = new PdfSharp.Pdf.PdfDocument();
-        one.AddPage(page.Owner.ImportCopy().Pages[page.Number - 1]);
-        System.IO.MemoryStream ms = new System.IO.MemoryStream();
-        one.Save(ms, false);
-        System.IO.File.WriteAllBytes(outputFileName, Tools.Office(ms.ToArray(), ".pdf", "emf", "draw_pdf_import"));
+        Document one = new Document();
+        one.Pages.Add(page);
+        System.IO.File.WriteAllBytes(outputFileName, Tools.Office(one.Bytes(), ".pdf", "emf", "draw_pdf_import"));
         return;
       }
       byte[] data = Tools.Render(page.Owner.Bytes(), page.Number, dpi, format == ImageFormat.Jpeg);
