@@ -307,6 +307,8 @@ namespace PDFConvert.WinForm
         /// <param name="pram"></param>
         private void WorkThread(object pram)
         {
+            // 一个文件出错不结束工作线程：捕获后重新进入循环，直到关闭程序
+            while (!isClose)
             try
             {
                 int threadIndex = System.Convert.ToInt32(pram);
@@ -360,7 +362,7 @@ namespace PDFConvert.WinForm
                                 ItemInfomationToConvert.Status = PDFConvert.WinForm.Ucontrol.StatusType.Ready;
                                 lviewFile.SetStausPV(liItemToConvert.Index, 0);
 
-                                return;
+                                continue;
                             }
 
                             #region 通用无水印版权限转换页数限制 2段有水印，1-2段为删除水印后的页数
@@ -505,7 +507,7 @@ namespace PDFConvert.WinForm
                                 {
                                     ucAnimation_StartConvert1.Visible = false;
                                 }
-                                return;
+                                continue;
                             }
                         }
                     }
@@ -521,6 +523,7 @@ namespace PDFConvert.WinForm
                                 if (lviewFile.IsAllFinished)
                                 {
                                     picClearList.Enabled = true;
+                                    picClearList.BackgroundImage?.Dispose();
                                     picClearList.BackgroundImage = Image.FromFile(spathicon + "clearlist01.png");
                                     pnlClearList.Enabled = true;
                                     lblClearListTxt.Enabled = true;
@@ -554,13 +557,14 @@ namespace PDFConvert.WinForm
                     System.Threading.Thread.Sleep(500);
                 }
 
-                System.Windows.Forms.MessageBox.Show(PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_20"));
-                //如果退出了转换的无限循环，这转换完成
+                System.Windows.Forms.MessageBox.Show(ItemInfomationToConvert.FileFullPath + "\r\n\r\n" + PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_19"));
+                //待转换的文件已不存在时退出循环：提示后从列表移除，线程随后重新进入循环
                
-                ItemInfomationToConvert.Status = PDFConvert.WinForm.Ucontrol.StatusType.Done;
+                ItemInfomationToConvert.Status = PDFConvert.WinForm.Ucontrol.StatusType.Error;
                 ItemInfomationToConvert.PersentValue = 100;
                 
-                //完成的，移除
+                //移除
+                diclst.Remove(ItemInfomationToConvert.FileFullPath);
                 lviewFile.RemoveFile(liItemToConvert.Index);
                 if (FuncName != "lblPSmerge")
                     if (lviewFile.Items.Count > 0 && (lviewFile.IsAllFinished || lviewFile.IsNoneConversion))
@@ -607,7 +611,10 @@ namespace PDFConvert.WinForm
                 lblClearListTxt.Enabled = ifEnabled;
 
                 if (ifEnabled)
+                {
+                    picClearList.BackgroundImage?.Dispose();
                     picClearList.BackgroundImage = Image.FromFile(spathicon + "clearlist01.png");
+                }
         }
 
         public void PopReg()

@@ -103,6 +103,25 @@ namespace PDFConvert.Tests
     }
 
     [Fact]
+    public void WorkersGoOnAfterAQueuedFileIsLockedOrGone()
+    {
+      string dir = Make.Folder("unreadable");
+      // One locked file per worker keeps every worker at its "cannot open" message, while the last file goes away.
+      FileStream[] locks = App.Field<Thread[]>(App.Main, "thread").Select((t, i) => File.Open(Make.Pdf(Path.Combine(dir, "locked" + i + ".pdf"), "Locked"), FileMode.Open, FileAccess.Read, FileShare.None)).ToArray();
+      string gone = Make.Pdf(Path.Combine(dir, "gone.pdf"), "Gone");
+      App.Clear();
+      App.Choose("lblPtxt");
+      App.Add(locks.Select(l => l.Name).Concat(new[] { gone }).ToArray());
+      App.Answer = f => { File.Delete(gone); return false; };
+      List<string> seen = App.Seen(() => App.Call("uctlStartconvert_02_Click", null, EventArgs.Empty), "no longer exists");
+      App.Answer = f => false;
+      Assert.Contains(seen, s => s.Contains("It may be in use"));
+      App.Wait(() => App.Rows.Length == locks.Length, 10);
+      Array.ForEach(locks, l => l.Dispose());
+      Assert.All(App.Start(), r => Assert.Equal(StatusType.Done, r.Status));
+    }
+
+    [Fact]
     public void RowCellsOpenAndDeleteAndClearAsksFirst()
     {
       string log = Browser("opened");
