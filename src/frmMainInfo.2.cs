@@ -628,9 +628,15 @@ namespace PDFConvert.WinForm
                     }
                     catch
                     {
-                        // If no default handler opens the URL, Internet Explorer is tried. A
-                        // failure there is not caught.
-                        Process.Start("iexplore.exe", firstWeb + Program.httpVersionCurrent + "/" + Program.setupName + "/" + Program.httpMachineCode);
+                        // If no default handler opens the URL, Internet Explorer is tried. When
+                        // that fails too, the page is skipped and the start goes on.
+                        try
+                        {
+                            Process.Start("iexplore.exe", firstWeb + Program.httpVersionCurrent + "/" + Program.setupName + "/" + Program.httpMachineCode);
+                        }
+                        catch
+                        {
+                        }
                     }
                     iniName.write_ini("RunCount", "1", "App");
                 }

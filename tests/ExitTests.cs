@@ -49,6 +49,21 @@ namespace PDFConvert.Tests
       App.Call("tsmitemMenu_Click", menu, new ToolStripItemClickedEventArgs(App.Field<ToolStripItem>(App.Main, "tsmitemLanJA")));
     }
 
+    /// <summary>A first start (no RunCount) on a machine where neither the system nor Internet Explorer opens the welcome page.</summary>
+    static void StartFirstWithoutBrowser()
+    {
+      Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+      File.Delete("iexplore.exe");
+      Application.Idle += (s, e) => { if (Application.OpenForms.OfType<PDFConvert.WinForm.frmMainInfo>().Any(f => (bool)typeof(PDFConvert.WinForm.frmMainInfo).GetField("loadComplete", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f))) Environment.Exit(0); };
+      typeof(PDFConvert.WinForm.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+    }
+
+    [Fact]
+    public void FirstStartGoesOnWhenNoBrowserOpensTheWelcomePage()
+    {
+      Assert.Contains("RunCount=1", Child("StartFirstWithoutBrowser"));
+    }
+
     [Fact]
     public void CloseWritesTheChosenSettings()
     {
