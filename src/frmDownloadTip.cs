@@ -62,16 +62,29 @@ namespace PDFConvert.WinForm
         {
             if (e.Button != MouseButtons.Left)
                 return;
+            this.pbClose.BackgroundImage?.Dispose();
             this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 
-        private void pbClose_MouseEnter(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
+        private void pbClose_MouseEnter(object sender, EventArgs e)
+        {
+            this.pbClose.BackgroundImage?.Dispose();
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
+        }
 
-        private void pbClose_MouseLeave(object sender, EventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
+        private void pbClose_MouseLeave(object sender, EventArgs e)
+        {
+            this.pbClose.BackgroundImage?.Dispose();
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
+        }
 
-        private void pbClose_MouseDown(object sender, MouseEventArgs e) => this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
+        private void pbClose_MouseDown(object sender, MouseEventArgs e)
+        {
+            this.pbClose.BackgroundImage?.Dispose();
+            this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
+        }
 
         private void threadGetVersion()
         {
@@ -108,10 +121,10 @@ namespace PDFConvert.WinForm
                 path = Application.StartupPath + "\\Update\\" + this.softName + ".exe";
             try
             {
-                HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(this.urlDownload)).GetResponse();
+                using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(this.urlDownload)).GetResponse();
                 long contentLength = response.ContentLength;
                 Stream responseStream = response.GetResponseStream();
-                Stream destination = new FileStream(path, FileMode.Create);
+                using Stream destination = new FileStream(path, FileMode.Create);
                 long totalRead = 0L;
                 byte[] buffer = new byte[1024];
                 int count = responseStream.Read(buffer, 0, buffer.Length);
@@ -122,17 +135,18 @@ namespace PDFConvert.WinForm
                     destination.Write(buffer, 0, count);
                     count = responseStream.Read(buffer, 0, buffer.Length);
                     float percent = (float)totalRead / (float)contentLength * 100f;
-                    this.ucProgressBarCircular2_1.Value = (int)Math.Round((double)percent, 1);
+                    // 服务器不给长度（-1）时不显示进度
+                    if (contentLength > 0)
+                        this.OnUi(delegate { this.ucProgressBarCircular2_1.Value = (int)Math.Round((double)percent, 1); });
                     Application.DoEvents();
                 }
                 destination.Close();
                 responseStream.Close();
-                this.pbClose.Visible = false;
+                this.OnUi(delegate { this.pbClose.Visible = false; });
             }
             catch
             {
-                this.DialogResult = DialogResult.Cancel;
-                this.Close();
+                this.OnUi(delegate { this.DialogResult = DialogResult.Cancel; this.Close(); });
                 return;
             }
             Thread.Sleep(5000);
@@ -140,7 +154,8 @@ namespace PDFConvert.WinForm
             {
                 try
                 {
-                    this.ExecuteDos("\"" + path + "\"");
+                    if (this.ExecuteDos("\"" + path + "\"") != "success")
+                        throw new IOException(path);
                 }
                 catch
                 {
@@ -150,7 +165,8 @@ namespace PDFConvert.WinForm
                     Process.GetCurrentProcess().Kill();
                     this.Close();
                 }
-                while (!File.Exists(this.hasFile))
+                // 解压出的文件最多等两分钟，等不到也关闭窗口
+                for (int i = 0; i < 120 && !File.Exists(this.hasFile); i++)
                     Thread.Sleep(1000);
             }
             if (this.ifRun)
@@ -161,7 +177,7 @@ namespace PDFConvert.WinForm
                 }
                 catch
                 {
-                    this.Close();
+                    this.OnUi(this.Close);
                 }
             }
             Thread.Sleep(4000);
@@ -175,7 +191,21 @@ namespace PDFConvert.WinForm
                 {
                 }
             }
-            this.Close();
+            this.OnUi(this.Close);
+        }
+
+        /// <summary>
+        /// 下载在后台线程里进行：窗口的改动交给界面线程，窗口已关闭时不再改动
+        /// </summary>
+        private void OnUi(MethodInvoker action)
+        {
+            try
+            {
+                this.Invoke(action);
+            }
+            catch
+            {
+            }
         }
 
         private string ExecuteDos(string dosCommand)

@@ -17,7 +17,7 @@ namespace PDFConvert.WinForm
             byte[] mybuffer = null;
             try
             {
-                mybuffer = wc.DownloadData("http://www.converter-service.example/pdf2word/update/ver2/pdfconverter/" + Program.httpVersionCurrent + "/" + Program.httpMachineCode + "/" + Program.setupName);
+                mybuffer = wc.DownloadData("https://www.converter-service.example/pdf2word/update/ver2/pdfconverter/" + Program.httpVersionCurrent + "/" + Program.httpMachineCode + "/" + Program.setupName);
             }
             catch
             {
@@ -55,11 +55,12 @@ namespace PDFConvert.WinForm
 
                 try
                 {
-                    System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(address);
-                    System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
+                    // 更新程序只经 HTTPS 下载，途中不能被替换；出错时响应和文件随即关闭，文件才删得掉
+                    System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.UriBuilder(address) { Scheme = System.Uri.UriSchemeHttps, Port = -1 }.Uri);
+                    using System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
                     long totalBytes = myrp.ContentLength;
                     System.IO.Stream st = myrp.GetResponseStream();
-                    System.IO.Stream so = new System.IO.FileStream(path, System.IO.FileMode.Create);
+                    using System.IO.Stream so = new System.IO.FileStream(path, System.IO.FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
                     int osize = st.Read(by, 0, (int)by.Length);

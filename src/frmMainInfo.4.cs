@@ -350,7 +350,7 @@ namespace PDFConvert.WinForm
                 {
                     Form frm = new frmDownloadTip();
                     frm.StartPosition = FormStartPosition.CenterParent;
-                    (frm as frmDownloadTip).urlDownload = "http://www.converter.example/pdf2word/update/ver2/pdfocr/" + Program.httpVersionCurrent + " / " + Program.setupName + " / " + Program.httpMachineCode;
+                    (frm as frmDownloadTip).urlDownload = "https://www.converter.example/pdf2word/update/ver2/pdfocr/" + Program.httpVersionCurrent + "/" + Program.setupName + "/" + Program.httpMachineCode;
                     (frm as frmDownloadTip).softName = "JSOCR";
                     (frm as frmDownloadTip).ifRandom = false;
                     (frm as frmDownloadTip).ifUnzip = false;
@@ -408,11 +408,11 @@ namespace PDFConvert.WinForm
         {
             int bcl_ver = 5;
             string reg_ver = "winxp.reg";
-            string downUrl = "http://www.converter.example/pdf2word/update/ver2/pdfconverter/pdf2word/bcltechnologies5x86.exe";
+            string downUrl = "https://www.converter.example/pdf2word/update/ver2/pdfconverter/pdf2word/bcltechnologies5x86.exe";
             if (osVersion == "WinXP")
             {
                 bcl_ver = 4;
-                downUrl = "http://www.converter.example/pdf2word/update/ver2/pdfconverter/pdf2word/bcltechnologies4x86.exe";
+                downUrl = "https://www.converter.example/pdf2word/update/ver2/pdfconverter/pdf2word/bcltechnologies4x86.exe";
             }
             else
                 reg_ver = osVersion.ToLower() + "_" + Is64Bit().ToString() + ".reg";
