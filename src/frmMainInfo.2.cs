@@ -494,7 +494,7 @@ namespace PDFConvert.WinForm
                     this.rbtnDirectoryO.Checked = false;
                     this.dirSelect = 1;
                     this.outFolderSelect = "rbtnDirectoryN";
-                    this.tbFolder.Text = outFolder;
+                    this.tbFolder.Text = this.outFolder;
                     this.tbFolder.BackColor = Color.FromArgb(255, 255, 255);
                     this.tbFolder.ForeColor = Color.FromArgb(70, 70, 70);
                 }

@@ -761,14 +761,14 @@ namespace PDFConvert.WinForm
                                     string strMessage = string.Empty;
                                     //only one
 
-                                    if (tagfirst && oFileDialog.FileNames.Length == 1)
+                                    if (tagfirst && ((string[])e.Data.GetData(DataFormats.FileDrop)).Length == 1)
                                     {
                                         tagfirst = false;
                                         System.Windows.Forms.MessageBox.Show(PDFConvert.bllBase.GetINI.strReplace(PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_02"), "$S", System.IO.Path.GetFileName(file)), strMsg, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                     }
                                     //multi
 
-                                    else if (tagfirst && oFileDialog.FileNames.Length != 1)
+                                    else if (tagfirst && ((string[])e.Data.GetData(DataFormats.FileDrop)).Length != 1)
                                     {
                                         tagfirst = false;
                                         System.Windows.Forms.MessageBox.Show(PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_03"), strMsg, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);

@@ -229,31 +229,41 @@ namespace PDFConvert.WinForm
         }
                 private void picStartconvert_MouseEnter(object sender, EventArgs e)
         {
+            uctlStartconvert_02.BackgroundImage?.Dispose();
             uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert02.png");
+            uctlStartconvert_02.Image?.Dispose();
             uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert02_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(35, 35, 35);
         }
         private void picStartconvert_MouseDown(object sender, MouseEventArgs e)
         {
+            uctlStartconvert_02.BackgroundImage?.Dispose();
             uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert03.png");
+            uctlStartconvert_02.Image?.Dispose();
             uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert03_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(35, 35, 35);
         }
         private void picStartconvert_MouseLeave(object sender, EventArgs e)
         {
+            uctlStartconvert_02.BackgroundImage?.Dispose();
             uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image?.Dispose();
             uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
         private void uctlStartconvert_MouseUp(object sender, MouseEventArgs e)
         {
+            uctlStartconvert_02.BackgroundImage?.Dispose();
             uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image?.Dispose();
             uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
         private void uctlStartconvert_MouseLeave(object sender, EventArgs e)
         {
+            uctlStartconvert_02.BackgroundImage?.Dispose();
             uctlStartconvert_02.BackgroundImage = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01.png");
+            uctlStartconvert_02.Image?.Dispose();
             uctlStartconvert_02.Image = Image.FromFile(spathicon + "frmMaininfo/icon_startconvert01_add.png");
             uctlStartconvert_02.ForeColor = Color.FromArgb(255, 255, 255);
         }
@@ -477,6 +487,8 @@ namespace PDFConvert.WinForm
                     };
                     RegSvr32.Start();
                     RegSvr32.StandardInput.WriteLine(@"Regsvr32 /s " + "\"" + dllpath + "\"");
+                    RegSvr32.StandardInput.WriteLine("exit");
+                    RegSvr32.Close();
                 }
             }
             catch
@@ -640,6 +652,7 @@ namespace PDFConvert.WinForm
                     string title = GetINI.Language_Load(iniLanguage, this.Name, "MSG_01");
                     string content = string.Empty;
                     content = GetINI.strReplace(GetINI.Language_Load(iniLanguage, this.Name, "MSG_02"), "$S", new string[] { inFileName });
+                    MessageBox.Show(content, title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
@@ -688,7 +701,9 @@ namespace PDFConvert.WinForm
 
         private bool UIStandard()
         {
-            float DPI = Graphics.FromHwnd(IntPtr.Zero).DpiX / 96f;
+            float DPI;
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+                DPI = g.DpiX / 96f;
 
             if (DPI > 1.0)
             {

@@ -357,7 +357,7 @@ namespace PDFConvert.WinForm
                     break;
                 case "ja":
                     tsmitemLanJA.Image = global::PDFConvert.WinForm.Properties.Resources.icon_spot_blue;
-                    tsmitemLanJA.Font = new Font("MS Mincho", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(134)));
+                    tsmitemLanJA.Font = new Font("MS Mincho", 9F, FontStyle.Bold, bUIStandard == true ? GraphicsUnit.Point : GraphicsUnit.Pixel, ((byte)(128)));
                     ImgGuide = Image.FromFile(spathicon + "frmMaininfo/bg_convertstep_Ja.png");
                     lblCqq.Visible = lblCtel.Visible = lblCtel400.Visible = false;
                     llblCqq.Visible = false;
