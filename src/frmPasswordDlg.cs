@@ -77,6 +77,7 @@ namespace PDFConvert.WinForm
 			xmlHandle.comPropertyTextBox(this.Name, txtPassword);
 			pbClose.Top = 2;
 			pbClose.Left = this.Width - 20;
+			pbClose.BackgroundImage?.Dispose();
 			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 		}
 
@@ -103,6 +104,7 @@ namespace PDFConvert.WinForm
 		{
 			if (e.Button == MouseButtons.Left)
 			{
+				pbClose.BackgroundImage?.Dispose();
 				pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
 				base.DialogResult = DialogResult.Cancel;
 				this.Close();
@@ -111,17 +113,20 @@ namespace PDFConvert.WinForm
 
 		private void pbClose_MouseEnter(object sender, EventArgs e)
 		{
+			pbClose.BackgroundImage?.Dispose();
 			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_02.png");
 		}
 
 		private void pbClose_MouseLeave(object sender, EventArgs e)
 		{
+			pbClose.BackgroundImage?.Dispose();
 			pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_01.png");
 		}
 
 		private void pbClose_MouseDown(object sender, MouseEventArgs e)
 		{
-			pbClose.Image = Image.FromFile(spathicon + "childClose/close_03.png");
+			pbClose.BackgroundImage?.Dispose();
+			pbClose.BackgroundImage = Image.FromFile(spathicon + "childClose/close_03.png");
 		}
 
 		private void lblConfirm_MouseClick(object sender, MouseEventArgs e)

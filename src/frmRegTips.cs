@@ -110,19 +110,21 @@ namespace PDFConvert.WinForm
 
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
+            pbClose.BackgroundImage?.Dispose();
             pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_02.png");
         }
 
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
+            pbClose.BackgroundImage?.Dispose();
             pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_01.png");
         }
 
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
-            // Changes the foreground Image, drawn above the BackgroundImage that enter and leave
-            // replace.
-            pbClose.Image = Image.FromFile(pathicon + "childClose/close_03.png");
+            // The pressed state goes in the same BackgroundImage that enter and leave replace.
+            pbClose.BackgroundImage?.Dispose();
+            pbClose.BackgroundImage = Image.FromFile(pathicon + "childClose/close_03.png");
         }
 
         private void lblOver_MouseClick(object sender, MouseEventArgs e)
