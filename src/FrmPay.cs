@@ -107,16 +107,19 @@ namespace PDFConvert.WinForm
 
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
+            this.pbclose.BackgroundImage?.Dispose();
             this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_03.png");
         }
 
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
+            this.pbclose.BackgroundImage?.Dispose();
             this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_02.png");
         }
 
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
+            this.pbclose.BackgroundImage?.Dispose();
             this.pbclose.BackgroundImage = Image.FromFile(this.pagthicon + "childClose/close_01.png");
         }
 

@@ -195,14 +195,17 @@ namespace PDFConvert.WinForm
         #region 关闭界面按钮 事件
         private void pbClose_MouseEnter(object sender, EventArgs e)
         {
+            pbClose.BackgroundImage?.Dispose();
             pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_02.png");
         }
         private void pbClose_MouseLeave(object sender, EventArgs e)
         {
+            pbClose.BackgroundImage?.Dispose();
             pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_01.png");
         }
         private void pbClose_MouseDown(object sender, MouseEventArgs e)
         {
+            pbClose.BackgroundImage?.Dispose();
             pbClose.BackgroundImage = Image.FromFile(pagthicon + "childClose/close_03.png");
         }
         private void pbClose_MouseClick(object sender, MouseEventArgs e)
@@ -240,18 +243,21 @@ namespace PDFConvert.WinForm
         private void lblTrial_MouseDown(object sender, MouseEventArgs e)
         {
             lblTrial.BackColor = ColorTranslator.FromHtml("#009fbc");
+            lblTrial.Image?.Dispose();
             lblTrial.Image = Image.FromFile(pagthicon + "shiyong-2.png");
             lblTrial.ForeColor = Color.FromArgb(255, 255, 255);
         }
         private void lblTrial_MouseEnter(object sender, EventArgs e)
         {
             lblTrial.BackColor = ColorTranslator.FromHtml("#D9F7FD");
+            lblTrial.Image?.Dispose();
             lblTrial.Image = Image.FromFile(pagthicon + "shiyong-1.png");
             lblTrial.ForeColor = Color.FromArgb(0, 159, 188);
         }
         private void lblTrial_MouseLeave(object sender, EventArgs e)
         {
             lblTrial.BackColor = ColorTranslator.FromHtml("#FFFFFF");
+            lblTrial.Image?.Dispose();
             lblTrial.Image = Image.FromFile(pagthicon + "shiyong-1.png");
             lblTrial.ForeColor = Color.FromArgb(0, 159, 188);
         }
@@ -323,11 +329,13 @@ namespace PDFConvert.WinForm
 
         private void picCopy_MouseLeave(object sender, EventArgs e)
         {
+            picCopy.Image?.Dispose();
             picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-01.png");
         }
 
         private void picCopy_MouseEnter(object sender, EventArgs e)
         {
+            picCopy.Image?.Dispose();
             picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-02.png");
         }
 
@@ -340,6 +348,7 @@ namespace PDFConvert.WinForm
 
         private void picCopy_MouseDown(object sender, MouseEventArgs e)
         {
+            picCopy.Image?.Dispose();
             picCopy.Image = Image.FromFile(pagthicon + "frmRegDlg/btn-copy-03.png");
         }
 

@@ -63,14 +63,17 @@ namespace PDFConvert.WinForm
     string pagthicon = string.Empty;
     private void pbClose_MouseEnter(object sender, EventArgs e)
     {
+      this.pbClose.Image?.Dispose();
       this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_02.png");
     }
     private void pbClose_MouseLeave(object sender, EventArgs e)
     {
+      this.pbClose.Image?.Dispose();
       this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_01.png");
     }
     private void pbClose_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
     {
+      this.pbClose.Image?.Dispose();
       this.pbClose.Image = Image.FromFile(pagthicon + "childClose/close_03.png");
     }
     private void pbClose_MouseClick(object sender, EventArgs e)
