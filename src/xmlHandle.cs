@@ -524,9 +524,9 @@ namespace PDFConvert.WinForm
             try
             {
                 // An empty Font_Size defaults to 12, and an empty Font_Bold gives Regular. If
-                // building the font fails, the catch retries with the language default family and
-                // the same size and style.
-                return new Font(strvalue[0], float.Parse(string.IsNullOrEmpty(strvalue[1]) ? "12" : strvalue[1]), strvalue[2].ToLower() == "true" ? FontStyle.Bold : FontStyle.Regular);
+                // building the font fails (FontFamily throws on an empty or uninstalled name), the
+                // catch retries with the language default family and the same size and style.
+                return new Font(new FontFamily(strvalue[0]), float.Parse(string.IsNullOrEmpty(strvalue[1]) ? "12" : strvalue[1]), strvalue[2].ToLower() == "true" ? FontStyle.Bold : FontStyle.Regular);
             }
             catch
             {
