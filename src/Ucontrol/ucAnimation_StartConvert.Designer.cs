@@ -12,6 +12,10 @@ namespace PDFConvert.WinForm.Ucontrol
             {
                 components.Dispose();
             }
+            if (disposing && (btntimer != null))
+            {
+                btntimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
