@@ -528,7 +528,7 @@ namespace PDFConvert.WinForm
                 FileToWord_Page_Stream(dlg, startBar, endBar, pdfDoc, docXOptions, outPath, pageLst, lv);
                 #endregion
             }
-            catch (Exception ex) { string s = ex.ToString(); }
+            catch (Exception ex) { string s = ex.ToString(); (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true; }
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace PDFConvert.WinForm
                 UpdateProcess(mainInfo, lv, endBar);
                 PDFConvert.bllConvert.Fconstant.memoryDispose(this);
             }
-            catch (Exception ex) { string s = ex.ToString(); }
+            catch (Exception ex) { string s = ex.ToString(); (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true; }
         }
 
 

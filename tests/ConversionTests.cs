@@ -34,6 +34,10 @@ namespace PDFConvert.Tests
       string text = Make.DocxText(docx);
       Assert.Contains("Page3 of word", text);
       Assert.DoesNotContain("Page4", text);
+      // A folder where the .docx goes: the save fails and the row shows Error.
+      string dir = Make.Folder("word-fail");
+      Directory.CreateDirectory(Path.Combine(dir, "in.docx"));
+      Assert.Equal(StatusType.Error, App.Convert("lblPword", Make.Pdf(Path.Combine(dir, "in.pdf"), "Text")).Single().Status);
     }
 
     [Fact]
