@@ -1503,8 +1503,9 @@ namespace PDFConvert.WinForm
             {
                 Aspose.Pdf.Document pdfDochtml = pdfDoc2;//转换相关文档实例
                 // The save runs on a worker thread; this thread polls the output folder to
-                // estimate progress.
-                ThreadStart threadTest = new ThreadStart(new ThreadPar { outfilePath = outfilePath, pdfDochtml = pdfDochtml }.pdf_to_html_callback);
+                // estimate progress. A failed save marks the row instead of ending the program.
+                ThreadPar threadPar = new ThreadPar { outfilePath = outfilePath, pdfDochtml = pdfDochtml };
+                ThreadStart threadTest = new ThreadStart(delegate { try { threadPar.pdf_to_html_callback(); } catch { (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true; } });
                 Thread thread = new Thread(threadTest);
                 thread.Start();
                 int process = 1; 
@@ -1522,7 +1523,7 @@ namespace PDFConvert.WinForm
                     UpdateProcess(mainInfo, lv, startBar);
                     int startTimeRate = 1; int endTimeRate = 0;
                     int endAllTime = endBar;
-                    // Five points are held back for the final wait for style.css.
+                    // Five points are held back for the final wait for the save.
                     if (endBar > 5) endAllTime = endBar - 5;
 
                     while (!(mainInfo.isClose || (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).Status == PDFConvert.WinForm.Ucontrol.StatusType.Done))
@@ -1546,19 +1547,19 @@ namespace PDFConvert.WinForm
                             else if (pages < 200) System.Threading.Thread.Sleep(3000);
                             else System.Threading.Thread.Sleep(5000);
                         }
-                        // Leaves polling once the estimate reaches the page count.
-                        if (process == pages) { break; }
+                        // Leaves polling once the estimate reaches the page count (an earlier
+                        // run's files can carry it past at once).
+                        if (process >= pages) { break; }
                         if (!(prePermillage == process))
                         {
-                            UpdateProcess(mainInfo, lv, process * (endAllTime - endBar - 1) / pages + endBar);
+                            UpdateProcess(mainInfo, lv, process * (endAllTime - startBar - 1) / pages + startBar);
                             System.Threading.Thread.Sleep(30);
                         }
                     }
 
-                    // Waits until the item is done, the app closes, or style.css appears, which is
-                    // taken as the end of the HTML save.
-                    while (!(mainInfo.isClose || ((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).Status == PDFConvert.WinForm.Ucontrol.StatusType.Done || Directory.Exists(outPath + "_files")
-                    && Directory.GetFiles(outPath + "_files", "style.css").Length != 0))) { }
+                    // Waits until the item is done, the app closes, or the save thread ends (an
+                    // earlier run's style.css does not mark the end of this save).
+                    while (!(mainInfo.isClose || (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).Status == PDFConvert.WinForm.Ucontrol.StatusType.Done || !thread.IsAlive)) System.Threading.Thread.Sleep(30);
                     UpdateProcess(mainInfo, lv, endBar);
                 }
             }

@@ -77,6 +77,13 @@ namespace PDFConvert.Tests
       string files = Path.ChangeExtension(html, null) + "_files";
       Assert.True(File.Exists(files + "/style.css"));
       Assert.Equal(3, Directory.GetFiles(files, "*.png").Length);
+      // A one-page PDF a second time (its files folder is there), then with a folder where the .html goes.
+      string one = Pdf("html-one", 1);
+      App.Convert("lblPhtml", one);
+      Assert.Equal(StatusType.Done, App.Convert("lblPhtml", one).Single().Status);
+      string bad = Pdf("html-fail", 1);
+      Directory.CreateDirectory(Path.ChangeExtension(bad, ".html"));
+      Assert.Equal(StatusType.Error, App.Convert("lblPhtml", bad).Single().Status);
     }
 
     [Fact]
