@@ -1629,7 +1629,8 @@ namespace PDFConvert.WinForm
                 byte[] bs = new byte[fileSteam.Length];
                 fileSteam.Read(bs, 0, int.Parse(fileSteam.Length.ToString()));
                 MemoryStream imageStream = new System.IO.MemoryStream(bs);
-                Bitmap bm = new Bitmap(fileSteam);
+                // Decoded from the bytes read above (the file stream is at its end); only its size is used.
+                Bitmap bm = new Bitmap(new MemoryStream(bs));
                 fileSteam.Close(); fileSteam.Dispose();
                 page.PageInfo.Margin.Bottom = 0;
                 page.PageInfo.Margin.Top = 0;
@@ -1638,6 +1639,7 @@ namespace PDFConvert.WinForm
                 // Page size equals the bitmap's pixel size, so one pixel maps to one point.
                 page.SetPageSize(bm.Width, bm.Height);
                 page.CropBox = new Aspose.Pdf.Rectangle(0, 0, bm.Width, bm.Height);
+                bm.Dispose();
 
 
                 Aspose.Pdf.Image image1 = new Aspose.Pdf.Image();
@@ -1683,7 +1685,7 @@ namespace PDFConvert.WinForm
             fileSteam.Read(bs, 0, int.Parse(fileSteam.Length.ToString()));
             using (MemoryStream imageStream = new MemoryStream(bs))
             {
-                Bitmap bm = new Bitmap(fileSteam);
+                Bitmap bm = new Bitmap(new MemoryStream(bs));
                 fileSteam.Close(); fileSteam.Dispose();
                 page.PageInfo.Margin.Bottom = 0;
                 page.PageInfo.Margin.Top = 0;
@@ -1691,6 +1693,7 @@ namespace PDFConvert.WinForm
                 page.PageInfo.Margin.Right = 0;
                 page.SetPageSize(bm.Width, bm.Height);
                 page.CropBox = new Aspose.Pdf.Rectangle(0, 0, bm.Width, bm.Height);
+                bm.Dispose();
 
 
                 Aspose.Pdf.Image image1 = new Aspose.Pdf.Image();
