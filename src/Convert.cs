@@ -2849,11 +2849,10 @@ namespace PDFConvert.WinForm
                             {
                                 try
                                 {
-                                    System.IO.FileStream fileStream = new FileStream(currentPath, FileMode.Open, FileAccess.Read);
-                                    oldPdfDoc = new Aspose.Pdf.Document(fileStream, fPassword.new_password);
+                                    // The stream is closed also when a wrong password makes the load throw.
+                                    using (System.IO.FileStream fileStream = new FileStream(currentPath, FileMode.Open, FileAccess.Read))
+                                        oldPdfDoc = new Aspose.Pdf.Document(fileStream, fPassword.new_password);
                                     isLoop = false;
-                                    fileStream.Close();
-                                    fileStream.Dispose();
                                 }
                                 catch
                                 {
@@ -2870,6 +2869,8 @@ namespace PDFConvert.WinForm
                                 MessageBox.Show(PDFConvert.bllBase.GetINI.Language_Load(strLan, "Convert.cs", "MSG_05"), strMBTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                         }
+                        // A file left unopened (its password prompt cancelled) is left out of the merge, and its row shows Error.
+                        if (oldPdfDoc == null) { ((PDFConvert.WinForm.Ucontrol.ItemInfomation)mainInfo.lviewFile.Items[i].Tag).HasError = true; UpdateProcess(mainInfo, mainInfo.lviewFile.Items[i], 100); continue; }
                         int opageCount = oldPdfDoc.Pages.Count;
                         if (!new PDFConvert.bllBase.reg().Is_Reg() && opageCount >= iTryPage) opageCount = iTryPage;
                         string strPages = PDFConvert.bllConvert.Fpagenum.strRemoveTrim(((PDFConvert.WinForm.Ucontrol.ItemInfomation)mainInfo.lviewFile.Items[i].Tag).pageRangeSave, false);
@@ -2918,6 +2919,8 @@ namespace PDFConvert.WinForm
             }
             catch
             {
+                (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true;
+                UpdateProcess(mainInfo, lv, 100);
             }
         }
 

@@ -167,6 +167,16 @@ namespace PDFConvert.Tests
       Assert.Equal(StatusType.Done, row.Status);
       string[] pages = Make.PdfText(row.FileFullConvertPath);
       Assert.Equal(new[] { "First", "Second" }, pages);
+      // A locked input whose password prompt is cancelled is left out, and its row shows Error.
+      string c = Make.Pdf(Path.Combine(dir, "c.pdf"), "Locked");
+      using (PdfSharp.Pdf.PdfDocument doc = PdfSharp.Pdf.IO.PdfReader.Open(c, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Modify))
+      {
+        doc.SecuritySettings.UserPassword = "secret";
+        doc.Save(c);
+      }
+      ItemInfomation[] rows = App.Convert("lblPSmerge", b, c);
+      App.Wait(() => rows[1].Status == StatusType.Error && File.Exists(rows[0].FileFullConvertPath), 30);
+      Assert.Equal(new[] { "First" }, Make.PdfText(rows[0].FileFullConvertPath));
     }
 
     [Fact]
