@@ -695,9 +695,9 @@ namespace PDFConvert.WinForm
                 fs.Dispose();
                 // Each temp chunk is deleted as soon as it has been merged.
                 if (System.IO.File.Exists(path)) File.Delete(path);
-                // Merge progress sits above the conversion share. With rate1 = 4, doCount = 3 and
-                // startBar = 5, n = 3 gives 3*4/3 + 4 + 5 = 13.
-                UpdateProcess(mainInfo, lv, n * rate1 / doCount + rate1 + startBar);//进度条风驰电掣
+                // Merge progress sits above the conversion share and below endBar. With rate1 = 4,
+                // bar = 91, doCount = 3 and startBar = 5, n = 3 gives 3*4/3 + 91 + 5 - 1 = 99.
+                UpdateProcess(mainInfo, lv, n * rate1 / doCount + bar + startBar - 1);//进度条风驰电掣
             }
             if (mainInfo.rbtnDoc.Checked) docBig.Save(outPath, Aspose.Words.SaveFormat.Doc);
             else docBig.Save(outPath);
@@ -2070,7 +2070,7 @@ namespace PDFConvert.WinForm
                 Aspose.Pdf.Document tmpPDF = DocToPDF(dlg, lv, strPages, startBar, endBarImg);
 
                 UpdateProcess(mainInfo, lv, endBarImg);
-                PDFCIMG(mainInfo, lv, tmpPDF, outPath, strPages, tmpPDF.Pages.Count, endBarImg, 100);
+                PDFCIMG(mainInfo, lv, tmpPDF, outPath, strPages, tmpPDF.Pages.Count, endBarImg, endBar);
             }
             else if (fileType == ".ppt" || fileType == ".pptx")
             {
