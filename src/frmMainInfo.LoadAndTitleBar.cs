@@ -28,9 +28,9 @@ namespace PDFConvert.WinForm
             this.Text = Program.mainTitleShort;
             iniName.write_ini("MainInfoText", this.Text, "App");
             // The split mode and picture format are set here and again after the texts are
-            // applied. Both settings use enum values cast from plain integers.
-            Fconstant.g_splitsettings.split_page_mode = (Fconstant.tsplitpagemode)1;
-            Fconstant.pictureFormat = (Fconstant.picFormat)3;
+            // applied: one file per page, and JPEG pictures.
+            Fconstant.g_splitsettings.split_page_mode = Fconstant.tsplitpagemode.splitpagemode1;
+            Fconstant.pictureFormat = Fconstant.picFormat.Jpeg;
             string str_name = base.Name;
             backGroundShowHide();
             string[] txtContents = {
@@ -193,8 +193,8 @@ namespace PDFConvert.WinForm
             tsmiConvertPpt.Text = lan[55];
             tsmiConvertTxt.Text = lan[56];
 
-            Fconstant.g_splitsettings.split_page_mode = (Fconstant.tsplitpagemode)1;
-            Fconstant.pictureFormat = (Fconstant.picFormat)3;
+            Fconstant.g_splitsettings.split_page_mode = Fconstant.tsplitpagemode.splitpagemode1;
+            Fconstant.pictureFormat = Fconstant.picFormat.Jpeg;
             
             ucpnbPdf.LabContext = lan[57];
             ucpnbPicOther.LabContext = lan[58];
