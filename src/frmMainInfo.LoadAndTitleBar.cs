@@ -287,8 +287,7 @@ namespace PDFConvert.WinForm
             // Clears the hover state and repaints only the top 60-pixel bar so no button stays
             // highlighted.
             acButton = 0;
-            Rectangle rect = new Rectangle();
-            rect = System.Drawing.Rectangle.FromLTRB(0, 0, base.Width, 60);
+            Rectangle rect = System.Drawing.Rectangle.FromLTRB(0, 0, base.Width, 60);
             base.Invalidate(rect);
         }
 
@@ -414,8 +413,7 @@ namespace PDFConvert.WinForm
                     // Outside any button, the whole 60-pixel bar is repainted so the previous
                     // highlight is cleared.
                     acButton = 0;
-                    Rectangle rect = new Rectangle();
-                    rect = System.Drawing.Rectangle.FromLTRB(0, 0, base.Width, 60);
+                    Rectangle rect = System.Drawing.Rectangle.FromLTRB(0, 0, base.Width, 60);
                     base.Invalidate(rect);
                     this.Cursor = Cursors.Default;
                 }

@@ -64,7 +64,7 @@ namespace PDFConvert.WinForm
                     break;
                 case "tsmitemFeedback":
                     Form frmEmailSend = new frmEmail();
-                    ((frmEmail)frmEmailSend).Tag = "";
+                    frmEmailSend.Tag = "";
                     frmEmailSend.StartPosition = FormStartPosition.CenterParent;
                     frmEmailSend.ShowDialog();
                     break;
@@ -358,13 +358,13 @@ namespace PDFConvert.WinForm
             {
                 if (!IsRegeditExist("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths", "JSOCR"))
                 {
-                    Form frm = new frmDownloadTip();
+                    frmDownloadTip frm = new frmDownloadTip();
                     frm.StartPosition = FormStartPosition.CenterParent;
-                    (frm as frmDownloadTip).urlDownload = "https://www.converter.example/pdf2word/update/ver2/pdfocr/" + Program.httpVersionCurrent + "/" + Program.setupName + "/" + Program.httpMachineCode;
-                    (frm as frmDownloadTip).softName = "JSOCR";
-                    (frm as frmDownloadTip).ifRandom = false;
-                    (frm as frmDownloadTip).ifUnzip = false;
-                    (frm as frmDownloadTip).ifRun = true;
+                    frm.urlDownload = "https://www.converter.example/pdf2word/update/ver2/pdfocr/" + Program.httpVersionCurrent + "/" + Program.setupName + "/" + Program.httpMachineCode;
+                    frm.softName = "JSOCR";
+                    frm.ifRandom = false;
+                    frm.ifUnzip = false;
+                    frm.ifRun = true;
                     frm.ShowDialog();
                 }
                 else
@@ -435,14 +435,14 @@ namespace PDFConvert.WinForm
                     System.IO.File.Move(Application.StartupPath + "\\pdf2word.dll", Application.StartupPath + "\\pdf2word5.dll");
                     System.IO.File.Move(Application.StartupPath + "\\pdf2word4.dll", Application.StartupPath + "\\pdf2word.dll");
                 }
-                Form frm = new frmDownloadTip();
+                frmDownloadTip frm = new frmDownloadTip();
                 frm.StartPosition = FormStartPosition.CenterParent;
-                (frm as frmDownloadTip).urlDownload =downUrl;
-                (frm as frmDownloadTip).softName = "Pdf2WordSDK";
-                (frm as frmDownloadTip).ifRandom = false;
-                (frm as frmDownloadTip).ifUnzip = false;
-                (frm as frmDownloadTip).ifdel = false;
-                (frm as frmDownloadTip).hasFile = filepath;
+                frm.urlDownload =downUrl;
+                frm.softName = "Pdf2WordSDK";
+                frm.ifRandom = false;
+                frm.ifUnzip = false;
+                frm.ifdel = false;
+                frm.hasFile = filepath;
                 frm.ShowDialog();
                 string pdf2wordExe = Application.StartupPath + "\\update\\Pdf2WordSDK.exe";
                 try
@@ -540,8 +540,7 @@ namespace PDFConvert.WinForm
                 base.DefWndProc(ref m);
                 return;
             }
-            Type mytype = new COPYDATASTRUCT().GetType();
-            COPYDATASTRUCT cd = (COPYDATASTRUCT)m.GetLParam(mytype);
+            COPYDATASTRUCT cd = (COPYDATASTRUCT)m.GetLParam(typeof(COPYDATASTRUCT));
             win_AddRightMenu_AddFile(cd.lpData);
             iniName.write_ini("win_RigthMenuParams", "AlreadyRun", "App");
         }

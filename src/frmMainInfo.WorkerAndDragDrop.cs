@@ -63,13 +63,13 @@ namespace PDFConvert.WinForm
                     using System.IO.Stream so = new System.IO.FileStream(path, System.IO.FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
-                    int osize = st.Read(by, 0, (int)by.Length);
+                    int osize = st.Read(by, 0, by.Length);
                     while (osize > 0)
                     {
                         totalDownloadedByte = osize + totalDownloadedByte;
                         System.Windows.Forms.Application.DoEvents();
                         so.Write(by, 0, osize);
-                        osize = st.Read(by, 0, (int)by.Length);
+                        osize = st.Read(by, 0, by.Length);
 
                         float currentPercent = (float)totalDownloadedByte / (float)totalBytes;
 
@@ -279,17 +279,16 @@ namespace PDFConvert.WinForm
 
                 if (!string.IsNullOrEmpty(appName))
                 {
-                    string AppName = appName;
-                    if (AppName.IndexOf(@"\") != -1)
+                    if (appName.IndexOf(@"\") != -1)
                     {
-                        int startIndex = AppName.LastIndexOf("\\");
-                        int endIndex = AppName.LastIndexOf(".");
-                        AppName = AppName.Substring(startIndex + 1, endIndex - startIndex - 1);
-                        inf.IniWriteValue("Install", "SetupName", AppName, "utf-8");
+                        int startIndex = appName.LastIndexOf("\\");
+                        int endIndex = appName.LastIndexOf(".");
+                        appName = appName.Substring(startIndex + 1, endIndex - startIndex - 1);
+                        inf.IniWriteValue("Install", "SetupName", appName, "utf-8");
 
                     }
 
-                    return AppName;
+                    return appName;
                 }
                 else
                     return "No_Set";
@@ -758,7 +757,6 @@ namespace PDFConvert.WinForm
                                 if (diclst.ContainsKey(file))
                                 {
                                     string strMsg = PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_01");
-                                    string strMessage = string.Empty;
                                     //only one
 
                                     if (tagfirst && ((string[])e.Data.GetData(DataFormats.FileDrop)).Length == 1)
@@ -982,7 +980,6 @@ namespace PDFConvert.WinForm
                     if (diclst.ContainsKey(fileres))
                     {
                         string strMsg = PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_01");
-                        string strMessage = string.Empty;
                         if (tagfirst && oFileDialog.FileNames.Length == 1)
                         {
                             tagfirst = false;
