@@ -450,12 +450,12 @@ namespace PDFConvert.WinForm
                 License();
                 uctblPage.BackGroundText = GetINI.Language_Load(iniLanguage, base.Name, "MSG_24");
 
-                string outFolder = ini_config.read_ini("TargetDir", "App");
+                string targetDir = ini_config.read_ini("TargetDir", "App");
                 // A saved TargetDir that cannot be created falls back to the desktop path with a
                 // trailing backslash. An empty setting falls back the same way.
-                if (outFolder != string.Empty)
+                if (targetDir != string.Empty)
                 {
-                    this.outFolder = outFolder;
+                    this.outFolder = targetDir;
                     try
                     {
                         Directory.CreateDirectory(this.outFolder);
@@ -477,10 +477,10 @@ namespace PDFConvert.WinForm
                     this.rbtnDirectoryO.Checked = true;
                     this.dirSelect = 0;
                     this.rbtnDirectoryN.Checked = false;
-                    // This outFolder is the local variable read from the ini, not the field, so it
+                    // targetDir is the value read from the ini, not the outFolder field, so it
                     // can still be empty here even when the field fell back to the desktop.
-                    if (!string.IsNullOrEmpty(outFolder))
-                        this.tbFolder.Text = outFolder;
+                    if (!string.IsNullOrEmpty(targetDir))
+                        this.tbFolder.Text = targetDir;
                     else
                         this.tbFolder.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\"; ;
                     this.tbFolder.BackColor = Color.FromArgb(238, 238, 238);
@@ -748,11 +748,11 @@ namespace PDFConvert.WinForm
 
             if (!Program.appIsReg)
             {
-                Font font1;
+                Font fontBuy;
                 if (iniLanguage == "zh-cn")
                 {
                     pBuy = new PointF(230, 16);
-                    font1 = new System.Drawing.Font("Microsoft YaHei", 12);
+                    fontBuy = new System.Drawing.Font("Microsoft YaHei", 12);
                 }
                 else
                 {
@@ -760,7 +760,7 @@ namespace PDFConvert.WinForm
                     // The buy text is pinned at X 230 from the left for every language. Only Y
                     // comes from the xml.
                     pBuy.X = 230;
-                    font1 = iniTitle.GetFont(base.Name, "uctlSoftReg");
+                    fontBuy = iniTitle.GetFont(base.Name, "uctlSoftReg");
                 }
                 if (acButton == 2)
                     sbTitle = new SolidBrush(Color.FromArgb(206, 219, 3));
@@ -773,7 +773,7 @@ namespace PDFConvert.WinForm
                 }
                 // The text is vertically centred against the buy image height. For example, a
                 // 30-pixel image and an 18-pixel font give an offset of 6.
-                g.DrawString(txtBuy, font1, sbTitle, new PointF(230, pBuy.Y + (frmBuy.Height - font1.Height) / 2));
+                g.DrawString(txtBuy, fontBuy, sbTitle, new PointF(230, pBuy.Y + (frmBuy.Height - fontBuy.Height) / 2));
             }
 
             if (iniLanguage == "zh-cn")

@@ -52,9 +52,9 @@ namespace PDFConvert.WinForm
             switch (item_name)
             {
                 case "tsmitemUpdate":
-                    Form frmhtml = new frmCheckUpdate();
-                    frmhtml.StartPosition = FormStartPosition.CenterParent;
-                    frmhtml.ShowDialog();
+                    Form frmUpdateCheck = new frmCheckUpdate();
+                    frmUpdateCheck.StartPosition = FormStartPosition.CenterParent;
+                    frmUpdateCheck.ShowDialog();
                     break;
                 case "tsmitemAbout":
                       visitHttpAddress("guanyu");
@@ -392,11 +392,11 @@ namespace PDFConvert.WinForm
             ConnectionOptions co = new ConnectionOptions();
             ManagementScope ms = new ManagementScope("\\\\localhost", co);
             ObjectQuery oq = new ObjectQuery("select AddressWidth from Win32_Processor");
-            ManagementObjectSearcher query1 = new ManagementObjectSearcher(ms, oq);
-            ManagementObjectCollection queryCollection1 = query1.Get();
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, oq);
+            ManagementObjectCollection processors = searcher.Get();
 
             string addressWidth = null;
-            foreach (ManagementObject mo in queryCollection1)
+            foreach (ManagementObject mo in processors)
             {
                 addressWidth = mo["AddressWidth"].ToString();
             }
@@ -454,9 +454,9 @@ namespace PDFConvert.WinForm
                 }
                 try
                 {
-                    string qcmsPro = Application.StartupPath + "\\registry\\" + reg_ver;
-                    qcmsPro = @"""" + qcmsPro + @"""";
-                    System.Diagnostics.Process.Start("regedit", string.Format(" /s {0}", qcmsPro));
+                    string regFile = Application.StartupPath + "\\registry\\" + reg_ver;
+                    regFile = @"""" + regFile + @"""";
+                    System.Diagnostics.Process.Start("regedit", string.Format(" /s {0}", regFile));
                 }
                 catch
                 {
@@ -546,8 +546,8 @@ namespace PDFConvert.WinForm
         }
         private void GetOSVersion()
         {
-            string check_version1 = (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion").GetValue("ProductName");
-            string check_version = check_version1.ToLower().Replace(" ", "");
+            string productName = (string)Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows NT\\CurrentVersion").GetValue("ProductName");
+            string check_version = productName.ToLower().Replace(" ", "");
             if (check_version.Contains("windows10"))
             {
                 osVersion = "Win10";
@@ -571,11 +571,11 @@ namespace PDFConvert.WinForm
         private void frmMainInfo_Shown(object sender, EventArgs e)
         {
             onlyRunOnce();
-            string params1 = ini_config.read_ini("win_RigthMenuParams", "App");
+            string menuParams = ini_config.read_ini("win_RigthMenuParams", "App");
             Thread thp = new Thread(new ThreadStart(addNewFile));
             thp.Start();
-            string params2 = params1.ToLower().Replace("www.converter.example", "@").Replace("AlreadyRun".ToLower(), "");
-            if (params2.Contains(".doc") || params2.Contains(".docx"))
+            string menuFiles = menuParams.ToLower().Replace("www.converter.example", "@").Replace("AlreadyRun".ToLower(), "");
+            if (menuFiles.Contains(".doc") || menuFiles.Contains(".docx"))
             {
                 MenuSwitch_Click(ucpnbPicOther, null);
                 MenuFunc_Click(lblOword, null);
@@ -583,11 +583,11 @@ namespace PDFConvert.WinForm
         }
         private void addNewFile()
         {
-            string params1 = ini_config.read_ini("win_RigthMenuParams", "App");
+            string menuParams = ini_config.read_ini("win_RigthMenuParams", "App");
             iniName.write_ini("win_RigthMenuParams", "AlreadyRun", "App");
-            if (params1.Contains(".") && !string.IsNullOrEmpty(params1))
+            if (menuParams.Contains(".") && !string.IsNullOrEmpty(menuParams))
             {
-                string[] strArray = params1.Replace("www.converter.example", "@").Replace("AlreadyRun", "").Split('@');
+                string[] strArray = menuParams.Replace("www.converter.example", "@").Replace("AlreadyRun", "").Split('@');
                 if (strArray.Length > 0)
                 {
                     for (int i = 0; i < strArray.Length; i++)

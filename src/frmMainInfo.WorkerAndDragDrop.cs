@@ -56,10 +56,10 @@ namespace PDFConvert.WinForm
                 try
                 {
                     // 更新程序只经 HTTPS 下载，途中不能被替换；出错时响应和文件随即关闭，文件才删得掉
-                    System.Net.HttpWebRequest Myrq = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.UriBuilder(address) { Scheme = System.Uri.UriSchemeHttps, Port = -1 }.Uri);
-                    using System.Net.HttpWebResponse myrp = (System.Net.HttpWebResponse)Myrq.GetResponse();
-                    long totalBytes = myrp.ContentLength;
-                    System.IO.Stream st = myrp.GetResponseStream();
+                    System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(new System.UriBuilder(address) { Scheme = System.Uri.UriSchemeHttps, Port = -1 }.Uri);
+                    using System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)request.GetResponse();
+                    long totalBytes = response.ContentLength;
+                    System.IO.Stream st = response.GetResponseStream();
                     using System.IO.Stream so = new System.IO.FileStream(path, System.IO.FileMode.Create);
                     long totalDownloadedByte = 0;
                     byte[] by = new byte[1024];
@@ -127,7 +127,7 @@ namespace PDFConvert.WinForm
                 return;
             }
            
-            int cpuNumber1 = cpuNumber;
+            int threadCount = cpuNumber;
             while (true)
             {
                 if (loadComplete)
@@ -136,7 +136,7 @@ namespace PDFConvert.WinForm
                 }
                 System.Threading.Thread.Sleep(500);
             }
-            for (int i = 0; i < cpuNumber1; i++)
+            for (int i = 0; i < threadCount; i++)
             {
                 try
                 {
@@ -661,8 +661,8 @@ namespace PDFConvert.WinForm
                     string filename = ((PDFConvert.WinForm.Ucontrol.ItemInfomation)lvi.Tag).FileFullPath;
                     if (!System.IO.File.Exists(filename))
                     {
-                        string MSG_01 = PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_19");
-                        System.Windows.Forms.MessageBox.Show(filename + "\r\n\r\n" + MSG_01);
+                        string MSG_19 = PDFConvert.bllBase.GetINI.Language_Load(iniLanguage, this.Name, "MSG_19");
+                        System.Windows.Forms.MessageBox.Show(filename + "\r\n\r\n" + MSG_19);
                         diclst.Remove(((PDFConvert.WinForm.Ucontrol.ItemInfomation)lvi.Tag).FileFullPath);
                         lvi.Remove();
                     }
@@ -968,14 +968,14 @@ namespace PDFConvert.WinForm
             System.IO.DirectoryInfo path = new System.IO.DirectoryInfo(filePath);
             bool tagfirst = true;
 
-            foreach (System.IO.FileInfo ort in path.GetFiles())
+            foreach (System.IO.FileInfo fileInfo in path.GetFiles())
             {
-                string file = ort.Extension.ToUpper();
+                string ext = fileInfo.Extension.ToUpper();
                 string fileres = string.Empty;
 
-                if (PDFConvert.bllConvert.Fconstant.IsMatched(file, format))
+                if (PDFConvert.bllConvert.Fconstant.IsMatched(ext, format))
                 {
-                    fileres = ort.FullName;
+                    fileres = fileInfo.FullName;
 
                     if (diclst.ContainsKey(fileres))
                     {
