@@ -224,8 +224,8 @@ namespace PDFConvert.WinForm
           try
           {
             // The running copy is found by window title, which is read from config.ini.
-            string lpClassName = ini_config.read_ini("MainInfoText", "App").ToLower();
-            int aHandle = FindWindow(null, lpClassName);
+            string windowTitle = ini_config.read_ini("MainInfoText", "App").ToLower();
+            int aHandle = FindWindow(null, windowTitle);
             if (aHandle != 0)
             {
               int msglen = System.Text.Encoding.Default.GetBytes(inFileName_Mouse).Length;
