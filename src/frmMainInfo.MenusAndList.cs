@@ -146,7 +146,7 @@ namespace PDFConvert.WinForm
             if (lviewFile.Items.Count < 1 || !lviewFile.IsAllFinished)
                 return;
             VerifyList();
-            // 待转换的行须符合当前功能（“转换为”的行按 format2）
+            // 待转换的行须符合当前功能（“转换为”的行按 formatConvertTo）
             for (int i = lviewFile.Items.Count - 1; i >= 0; i--)
             {
                 ItemInfomation info = (ItemInfomation)lviewFile.Items[i].Tag;
@@ -367,10 +367,10 @@ namespace PDFConvert.WinForm
                 pageSetShow(lvi);
                 return;
             }
-            // 转换为：只转换这一行，目标为 format2
+            // 转换为：只转换这一行，目标为 formatConvertTo
             ItemInfomation info = (ItemInfomation)lvi.Tag;
-            format2 = convertToFormat(name);
-            info.ConvertFormat = format2.ToString();
+            formatConvertTo = convertToFormat(name);
+            info.ConvertFormat = formatConvertTo.ToString();
             info.Status = StatusType.Ready;
             info.HasError = false;
             lviewFile.SetStausPV(lvi.Index, 0);

@@ -386,7 +386,7 @@ namespace PDFConvert.WinForm
                             }
                             //如果指定输出格式，则按照指定的格式转换 形式为 1|100
                             else
-                                bool_format_checkResult = PDFConvert.bllConvert.Fconstant.ChekFileExt(System.IO.Path.GetExtension(filename).ToLower(), format2);
+                                bool_format_checkResult = PDFConvert.bllConvert.Fconstant.ChekFileExt(System.IO.Path.GetExtension(filename).ToLower(), formatConvertTo);
 
                             #endregion
 
@@ -419,7 +419,7 @@ namespace PDFConvert.WinForm
                                 }
                                 else
                                 {
-                                    ins = new Convert(filename, folder, format2, this);
+                                    ins = new Convert(filename, folder, formatConvertTo, this);
                                 }
                                 ins.ErrorMessageEvent += new ErrorMessageHandler(ins_ErrorMessageEvent);
 

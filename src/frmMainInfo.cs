@@ -35,10 +35,10 @@ namespace PDFConvert.WinForm
         public Queue<ListViewItem> fileQueue = new Queue<ListViewItem>();
         Thread[] thread;
         /// <summary>
-        /// format is the target format of the conversion. format2 is a second format value kept
-        /// alongside it.
+        /// format is the target format of the conversion. formatConvertTo is the target of the rows
+        /// queued from the "Convert to" row menu.
         /// </summary>
-        Fconstant.FORMAT format, format2;//转换到目标格式类型
+        Fconstant.FORMAT format, formatConvertTo;//转换到目标格式类型
         private string outFolderSelect = "";//默认放置的选择目录文件
         private string outFolder = "";//返回转换后的文件目录
 
