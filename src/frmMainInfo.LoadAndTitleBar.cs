@@ -452,7 +452,7 @@ namespace PDFConvert.WinForm
 
                 string targetDir = ini_config.read_ini("TargetDir", "App");
                 // A saved TargetDir that cannot be created falls back to the desktop path with a
-                // trailing backslash. An empty setting falls back the same way.
+                // trailing slash. An empty setting falls back the same way.
                 if (targetDir != string.Empty)
                 {
                     this.outFolder = targetDir;
