@@ -453,10 +453,10 @@ namespace PDFConvert.WinForm
                 // Loads a native library from the application folder and calls its exported
                 // PDFToWord; a return value of 0 means success.
                 LoadLib(System.IO.Path.Combine(Application.StartupPath, "PDF2Word.dll"));
-                DlTestMethod func2 = (DlTestMethod)GetAddress("PDFToWord", typeof(DlTestMethod));
-                if (func2 != null)
+                DlTestMethod pdfToWord = (DlTestMethod)GetAddress("PDFToWord", typeof(DlTestMethod));
+                if (pdfToWord != null)
                 {
-                    if (func2(filePath, outPath, System.IO.Path.GetExtension(outPath)) == 0)
+                    if (pdfToWord(filePath, outPath, System.IO.Path.GetExtension(outPath)) == 0)
                         UpdateProcess(mainInfo, lv, endBar);
                     else
                     {
@@ -647,8 +647,8 @@ namespace PDFConvert.WinForm
                     #endregion
                     int curPage = pageLst[i];
                     tempDoc.Pages.Delete();
-                    var curdd = pdfDoc.Pages[curPage];
-                    tempDoc.Pages.Add(curdd);
+                    var page = pdfDoc.Pages[curPage];
+                    tempDoc.Pages.Add(page);
                     System.IO.MemoryStream stream = new System.IO.MemoryStream(1024 * 1024 * 8);
                     try
                     {
@@ -667,7 +667,7 @@ namespace PDFConvert.WinForm
                     // Progress is taken over the whole page list, not the chunk, so it rises
                     // steadily across chunks.
                     UpdateProcess(mainInfo, lv, i * bar / pageLst.Count + startBar);//进度条风驰电掣
-                    curdd.FreeMemory();
+                    page.FreeMemory();
                     PDFConvert.bllConvert.Fconstant.memoryDispose(this);
 
                 }
@@ -1878,13 +1878,13 @@ namespace PDFConvert.WinForm
                     // The trial limit is applied after the page list was parsed, so it caps only
                     // the default list built below.
                     if (!boolReg && pageCount >= intFnum) pageCount = intFnum;
-                    System.IO.Stream F = new System.IO.MemoryStream();
+                    System.IO.Stream pdfStream = new System.IO.MemoryStream();
                     // Slides are converted to PDF in memory so the PDF text extraction can read
                     // them.
-                    PptFile.Save(F, Aspose.Slides.Export.SaveFormat.Pdf);
+                    PptFile.Save(pdfStream, Aspose.Slides.Export.SaveFormat.Pdf);
                     UpdateProcess(mainInfo, lv, (endBar - startBar) / 2 + startBar);
-                    Aspose.Pdf.Document pdfdoc = new Aspose.Pdf.Document(F);
-                    F.Flush();
+                    Aspose.Pdf.Document pdfdoc = new Aspose.Pdf.Document(pdfStream);
+                    pdfStream.Flush();
 
                     if (pageLst == null || pageLst.Count < 1)
                     {
@@ -1892,7 +1892,7 @@ namespace PDFConvert.WinForm
                         for (int i = 1; i <= pageCount; i++) pageLst.Add(i);
                     }
                     WriteTXT((endBar - startBar) / 2 + startBar, endBar, mainInfo, lv, pdfdoc, fileSavePath, pageLst, pageCount);
-                    F.Close(); F.Dispose();
+                    pdfStream.Close(); pdfStream.Dispose();
                     UpdateProcess(mainInfo, lv, endBar);
                 }
             }
@@ -2118,7 +2118,7 @@ namespace PDFConvert.WinForm
         {
             try
             {
-                string g = Path.GetFileNameWithoutExtension((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullPath);
+                string srcName = Path.GetFileNameWithoutExtension((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullPath);
                 if (startBar > 0) UpdateProcess(mainInfo, lv, startBar);  //进度条风驰电掣
 
                 Aspose.Pdf.Devices.Resolution resolution = new Aspose.Pdf.Devices.Resolution(300);
@@ -2143,43 +2143,43 @@ namespace PDFConvert.WinForm
                     if (!mainInfo.lviewFile.Items.Contains(lv)) break;
                     #endregion
                     int curP = pageLst[i];
-                    string yMp = fileSavePath + g + "_" + curP.ToString();
+                    string basePath = fileSavePath + srcName + "_" + curP.ToString();
                     string savePath = "";
                     switch (PDFConvert.bllConvert.Fconstant.pictureFormat)
                     {
                         case PDFConvert.bllConvert.Fconstant.picFormat.Bmp:
-                            savePath = yMp + ".bmp";
+                            savePath = basePath + ".bmp";
                             BmpDevice.Process(PdfFile.Pages[curP], savePath);
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Emf:
-                            savePath = yMp + ".emf";
+                            savePath = basePath + ".emf";
                             EmfDevice.Process(PdfFile.Pages[curP], savePath);
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Gif:
-                            savePath = yMp + ".gif";
+                            savePath = basePath + ".gif";
                             GifDevice.Process(PdfFile.Pages[curP], savePath);
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Jpeg:
-                            savePath = yMp + ".jpg";
+                            savePath = basePath + ".jpg";
                             JpegDevice.Process(PdfFile.Pages[curP], savePath);
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Png:
-                            savePath = yMp + ".png";
+                            savePath = basePath + ".png";
                             PngDevice.Process(PdfFile.Pages[curP], savePath);
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Tiff:
-                            savePath = yMp + ".tif";
+                            savePath = basePath + ".tif";
                             // TIFF and WMF are produced by rendering to BMP and re-encoding it;
                             // the intermediate .bmp stays in the folder.
-                            BmpDevice.Process(PdfFile.Pages[curP], yMp + ".bmp");
-                            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(yMp + ".bmp");
+                            BmpDevice.Process(PdfFile.Pages[curP], basePath + ".bmp");
+                            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(basePath + ".bmp");
                             bmp.Save(savePath, System.Drawing.Imaging.ImageFormat.Tiff);
                             bmp.Dispose();
                             break;
                         case PDFConvert.bllConvert.Fconstant.picFormat.Wmf:
-                            savePath = yMp + ".wmf";
-                            BmpDevice.Process(PdfFile.Pages[curP], yMp + ".bmp");
-                            System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(yMp + ".bmp");
+                            savePath = basePath + ".wmf";
+                            BmpDevice.Process(PdfFile.Pages[curP], basePath + ".bmp");
+                            System.Drawing.Bitmap bmp2 = new System.Drawing.Bitmap(basePath + ".bmp");
                             bmp2.Save(savePath, System.Drawing.Imaging.ImageFormat.Wmf);
                             bmp2.Dispose();
                             break;
@@ -2216,7 +2216,7 @@ namespace PDFConvert.WinForm
                         pageLst = new List<int>();
                         for (int i = 1; i <= total; i++) pageLst.Add(i);
                     }
-                    string g = Path.GetFileNameWithoutExtension((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullPath);
+                    string srcName = Path.GetFileNameWithoutExtension((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullPath);
                     Aspose.Pdf.Devices.Resolution resolution = new Aspose.Pdf.Devices.Resolution(300);
                     // Unlike PDFCIMG, these devices are created without the 300 dpi resolution;
                     // only JPEG and PNG use it.
@@ -2234,7 +2234,7 @@ namespace PDFConvert.WinForm
                         if (!mainInfo.lviewFile.Items.Contains(lv)) break;
                         #endregion
                         int curP = pageLst[i];
-                        string yMp = fileSavePath + g + "_" + curP.ToString();
+                        string basePath = fileSavePath + srcName + "_" + curP.ToString();
                         string savePath = "";
                         // Worksheets are 0-based, while page numbers are 1-based.
                         Aspose.Cells.Worksheet sheet = cellsFile.Worksheets[curP - 1];
@@ -2242,31 +2242,31 @@ namespace PDFConvert.WinForm
                         switch (PDFConvert.bllConvert.Fconstant.pictureFormat)
                         {
                             case PDFConvert.bllConvert.Fconstant.picFormat.Bmp:
-                                savePath = yMp + ".bmp";
+                                savePath = basePath + ".bmp";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Bmp;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Emf:
-                                savePath = yMp + ".emf";
+                                savePath = basePath + ".emf";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Emf;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Gif:
-                                savePath = yMp + ".gif";
+                                savePath = basePath + ".gif";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Gif;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Jpeg:
-                                savePath = yMp + ".jpg";
+                                savePath = basePath + ".jpg";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Jpeg;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Png:
-                                savePath = yMp + ".png";
+                                savePath = basePath + ".png";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Png;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Tiff:
-                                savePath = yMp + ".tif";
+                                savePath = basePath + ".tif";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Tiff;
                                 break;
                             case PDFConvert.bllConvert.Fconstant.picFormat.Wmf:
-                                savePath = yMp + ".wmf";
+                                savePath = basePath + ".wmf";
                                 imgOptions.ImageFormat = System.Drawing.Imaging.ImageFormat.Wmf;
                                 break;
                         }
@@ -2386,7 +2386,7 @@ namespace PDFConvert.WinForm
                     for (int i = 1; i <= total; i++) pageLst.Add(i);
                 }
                 ErrorMessageArgs e = null;
-                bool isEdi = false;
+                bool imageSaved = false;
                 for (int i = 0; i < pageLst.Count; i++)
                 {
                     #region cd区
@@ -2453,7 +2453,7 @@ namespace PDFConvert.WinForm
                                 }
                                 // Set once any image has been saved; it suppresses the no-images
                                 // message at the end.
-                                isEdi = true;
+                                imageSaved = true;
                             }
                             catch { }
 
@@ -2473,7 +2473,7 @@ namespace PDFConvert.WinForm
                 }
                 // When no page yielded an image, the message is raised and the row is removed from
                 // the list.
-                if (e != null && !isEdi)
+                if (e != null && !imageSaved)
                 {
                     ErrorMessageEvent(this, e);
                     e = null;
@@ -2806,8 +2806,8 @@ namespace PDFConvert.WinForm
                 outPath = tempPath + "\\PDF" + sMB;
                 (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = tempPath + "\\" + Path.GetFileNameWithoutExtension(mainInfo.lviewFile.Items[mainInfo.lviewFile.Items.Count - 1].SubItems[1].Text) + ".pdf";
                 int pageCount = mainInfo.lviewFile.Items.Count;
-                int temp = pageCount > 3 ? 3 : pageCount;
-                for (int i = 0; i < temp; i++)
+                int nameCount = pageCount > 3 ? 3 : pageCount;
+                for (int i = 0; i < nameCount; i++)
                 {
                     #region cd区
                     string filePath = ((PDFConvert.WinForm.Ucontrol.ItemInfomation)mainInfo.lviewFile.Items[i].Tag).FileFullPath;
