@@ -1270,7 +1270,7 @@ namespace PDFConvert.WinForm
                 #region 转换代码块
                 // This device is created but not used below.
                 JpegDevice jpegconvert = new JpegDevice(new Aspose.Pdf.Devices.Resolution(300), 100);
-                String fileSavePath = ((PDFConvert.WinForm.Ucontrol.ItemInfomation)lv.Tag).FileFullPath;
+                String sourcePath = ((PDFConvert.WinForm.Ucontrol.ItemInfomation)lv.Tag).FileFullPath;
                 int count = doc.Pages.Count;
                 if (count == 0) NonePageTips(mainInfo, lv);
                 else
@@ -1289,7 +1289,7 @@ namespace PDFConvert.WinForm
                     if ((pageLst == null || pageLst.Count < 1) && new PDFConvert.bllBase.reg().Is_Reg() || rate > 0)
                     {
                         // PPT ppt 模板问题
-                        bool isCompressor = false;
+                        bool saveAsImages = false;
                         // Documents of 10 pages or fewer are saved to .pptx in one call; above 80
                         // pages temp chunk files are used.
                         if (doc.Pages.Count > 10)
@@ -1306,19 +1306,19 @@ namespace PDFConvert.WinForm
                         {
                             try
                             {
-                                isCompressor = false;
+                                saveAsImages = false;
                                 PptxSaveOptions exportOptions = new PptxSaveOptions();
                                 doc.Save(outPath, exportOptions);
                                 UpdateProcess(mainInfo, lv, 100);
                             }
                             catch
                             {
-                                isCompressor = true;
+                                saveAsImages = true;
                             }
                         }
                         // When the direct save throws, the pages are rendered as images into
                         // slides instead.
-                        if (isCompressor) FileToImgPPT(mainInfo, lv, doc, fileSavePath, outPath, pageCount, rate);// PPT 模板 引起错误
+                        if (saveAsImages) FileToImgPPT(mainInfo, lv, doc, sourcePath, outPath, pageCount, rate);// PPT 模板 引起错误
                     }
                     else
                     {
@@ -1505,8 +1505,8 @@ namespace PDFConvert.WinForm
                 // The save runs on a worker thread; this thread polls the output folder to
                 // estimate progress. A failed save marks the row instead of ending the program.
                 ThreadPar threadPar = new ThreadPar { outfilePath = outfilePath, pdfDochtml = pdfDochtml };
-                ThreadStart threadTest = new ThreadStart(delegate { try { threadPar.pdf_to_html_callback(); } catch { (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true; } });
-                Thread thread = new Thread(threadTest);
+                ThreadStart threadStart = new ThreadStart(delegate { try { threadPar.pdf_to_html_callback(); } catch { (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).HasError = true; } });
+                Thread thread = new Thread(threadStart);
                 thread.Start();
                 int process = 1; 
                 int prePermillage;
@@ -2795,16 +2795,16 @@ namespace PDFConvert.WinForm
         /// <param name="fileType"></param>
         private void PDFMerge(Form dlg = null, string fileType = null, ListViewItem lv = null)
         {
-            bool istrue = false;
+            bool isPdf = false;
             frmMainInfo mainInfo = dlg as frmMainInfo;
             try
             {
-                string tempPath = Path.GetDirectoryName(outPath);
+                string outDir = Path.GetDirectoryName(outPath);
                 string sMB = PDFConvert.bllBase.GetINI.Language_Load(strLan, "Convert.cs", "MSG_14");
                 // The merged name is the folder, "PDF", the localized MSG_14 text and then the
                 // names of up to three input files, joined by '_'.
-                outPath = tempPath + "\\PDF" + sMB;
-                (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = tempPath + "\\" + Path.GetFileNameWithoutExtension(mainInfo.lviewFile.Items[mainInfo.lviewFile.Items.Count - 1].SubItems[1].Text) + ".pdf";
+                outPath = outDir + "\\PDF" + sMB;
+                (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = outDir + "\\" + Path.GetFileNameWithoutExtension(mainInfo.lviewFile.Items[mainInfo.lviewFile.Items.Count - 1].SubItems[1].Text) + ".pdf";
                 int pageCount = mainInfo.lviewFile.Items.Count;
                 int nameCount = pageCount > 3 ? 3 : pageCount;
                 for (int i = 0; i < nameCount; i++)
@@ -2828,7 +2828,7 @@ namespace PDFConvert.WinForm
                     #endregion
                     if (fileType == ".pdf")
                     {
-                        istrue = true;
+                        isPdf = true;
                         #region 获取PDF转换涉及的实例
                         Aspose.Pdf.Document oldPdfDoc = null;
                         string currentPath = ((PDFConvert.WinForm.Ucontrol.ItemInfomation)mainInfo.lviewFile.Items[i].Tag).FileFullPath;
@@ -2902,7 +2902,7 @@ namespace PDFConvert.WinForm
                                         }
                                     }
                                 }
-                                if (!istrue) break;
+                                if (!isPdf) break;
                             }
                             catch { }
                         }
@@ -3038,15 +3038,15 @@ namespace PDFConvert.WinForm
                         case PDFConvert.bllConvert.Fconstant.tsplitpagemode.splitpagemode5:
                             // Mode 5 writes consecutive blocks of the configured interval; an
                             // empty interval result ends the split.
-                            int isInter = int.Parse(PDFConvert.bllConvert.Fconstant.g_splitsettings.split_page_interval.ToString());
-                            for (int i = 1; i <= pageCount; i += isInter)
+                            int interval = int.Parse(PDFConvert.bllConvert.Fconstant.g_splitsettings.split_page_interval.ToString());
+                            for (int i = 1; i <= pageCount; i += interval)
                             {
                                 #region cd区
                                 if (mainInfo.isClose) break;
                                 while ((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).Status == PDFConvert.WinForm.Ucontrol.StatusType.Pause && mainInfo.lviewFile.Items.Contains(lv)) Application.DoEvents();
                                 if (!mainInfo.lviewFile.Items.Contains(lv)) break;
                                 #endregion
-                                strTarget = PDFConvert.bllConvert.Fpagenum.analyzeInterval(i, pageCount, isInter);
+                                strTarget = PDFConvert.bllConvert.Fpagenum.analyzeInterval(i, pageCount, interval);
                                 if (string.IsNullOrEmpty(strTarget))
                                 {
                                     UpdateLstState(lv, mainInfo); break;
