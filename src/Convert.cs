@@ -1494,14 +1494,13 @@ namespace PDFConvert.WinForm
             #endregion
         }
 
-        private void FileToHTML(Aspose.Pdf.Document pdfDoc2, int startBar, int endBar, Form dlg = null, string fileType = null, ListViewItem lv = null)
+        private void FileToHTML(Aspose.Pdf.Document pdfDochtml, int startBar, int endBar, Form dlg = null, string fileType = null, ListViewItem lv = null)
         {
             (lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).FileFullConvertPath = outPath + ".html";
             string outfilePath = outPath + ".html";//转换输出目录
             frmMainInfo mainInfo = dlg as frmMainInfo;
             try
             {
-                Aspose.Pdf.Document pdfDochtml = pdfDoc2;//转换相关文档实例
                 // The save runs on a worker thread; this thread polls the output folder to
                 // estimate progress. A failed save marks the row instead of ending the program.
                 ThreadPar threadPar = new ThreadPar { outfilePath = outfilePath, pdfDochtml = pdfDochtml };
@@ -1627,7 +1626,7 @@ namespace PDFConvert.WinForm
 
                 FileStream fileSteam = new FileStream(((PDFConvert.WinForm.Ucontrol.ItemInfomation)mainInfo.lviewFile.Items[i].Tag).FileFullPath, FileMode.Open, FileAccess.Read);
                 byte[] bs = new byte[fileSteam.Length];
-                fileSteam.Read(bs, 0, int.Parse(fileSteam.Length.ToString()));
+                fileSteam.Read(bs, 0, (int)fileSteam.Length);
                 MemoryStream imageStream = new System.IO.MemoryStream(bs);
                 // Decoded from the bytes read above (the file stream is at its end); only its size is used.
                 Bitmap bm = new Bitmap(new MemoryStream(bs));
@@ -1682,7 +1681,7 @@ namespace PDFConvert.WinForm
 
             FileStream fileSteam = new FileStream(((PDFConvert.WinForm.Ucontrol.ItemInfomation)lv.Tag).FileFullPath, FileMode.Open, FileAccess.Read);
             byte[] bs = new byte[fileSteam.Length];
-            fileSteam.Read(bs, 0, int.Parse(fileSteam.Length.ToString()));
+            fileSteam.Read(bs, 0, (int)fileSteam.Length);
             using (MemoryStream imageStream = new MemoryStream(bs))
             {
                 Bitmap bm = new Bitmap(new MemoryStream(bs));
@@ -3038,7 +3037,7 @@ namespace PDFConvert.WinForm
                         case PDFConvert.bllConvert.Fconstant.tsplitpagemode.splitpagemode5:
                             // Mode 5 writes consecutive blocks of the configured interval; an
                             // empty interval result ends the split.
-                            int interval = int.Parse(PDFConvert.bllConvert.Fconstant.g_splitsettings.split_page_interval.ToString());
+                            int interval = PDFConvert.bllConvert.Fconstant.g_splitsettings.split_page_interval;
                             for (int i = 1; i <= pageCount; i += interval)
                             {
                                 #region cd区
@@ -3166,8 +3165,7 @@ namespace PDFConvert.WinForm
                     while ((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).Status == PDFConvert.WinForm.Ucontrol.StatusType.Pause && mainInfo.lviewFile.Items.Contains(lv)) Application.DoEvents();
                     if (!mainInfo.lviewFile.Items.Contains(lv)) break;
                     #endregion
-                    int tp = pageLst[i];
-                    newPdfDoc.Pages.Add(doc.Pages[tp]);
+                    newPdfDoc.Pages.Add(doc.Pages[pageLst[i]]);
                     // ct counts pages, so with tempMax = 3 progress runs 36, 67, 99.
                     if (rate == 50) UpdateProcess(mainInfo, lv, ct * 49 / tempMax + 50);//进度条风驰电掣
                     else UpdateProcess(mainInfo, lv, ct * 94 / tempMax + 5);//进度条风驰电掣
@@ -3233,8 +3231,7 @@ namespace PDFConvert.WinForm
                     bool added = false;
                     try
                     {
-                        int tp = pageLst[j];
-                        newPdfDoc.Pages.Add(doc.Pages[tp]);
+                        newPdfDoc.Pages.Add(doc.Pages[pageLst[j]]);
                         added = true;
                     }
                     catch { }
