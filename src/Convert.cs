@@ -706,7 +706,7 @@ namespace PDFConvert.WinForm
         }
 
         /// <summary>
-        /// pptMAXsplit
+        /// PDF to Word for more than 200 pages, in 50-page chunks.
         /// </summary>
         /// <param name="dlg"></param>
         /// <param name="startBar"></param>
