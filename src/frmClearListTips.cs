@@ -47,13 +47,13 @@ namespace PDFConvert.WinForm
 
         private void frmClearListTips_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 27)
+            if (e.KeyValue == (int)Keys.Escape)
             {
                 this.lblOver.BackColor = ColorTranslator.FromHtml("#eb8f13");
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();
             }
-            if (e.KeyValue != 13 && e.KeyValue != 32)
+            if (e.KeyValue != (int)Keys.Return && e.KeyValue != (int)Keys.Space)
                 return;
             this.lblConfirm.BackColor = ColorTranslator.FromHtml("#1e60cb");
             this.DialogResult = DialogResult.OK;

@@ -175,8 +175,7 @@ namespace PDFConvert.WinForm
     #endregion
     private void allKeyPress(KeyEventArgs e)
     {
-      // 27 is the Escape key code.
-      if (e.KeyValue == 27)
+      if (e.KeyValue == (int)Keys.Escape)
       {
         base.Tag = "";
         base.DialogResult = DialogResult.Cancel;
