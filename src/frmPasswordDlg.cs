@@ -85,10 +85,10 @@ namespace PDFConvert.WinForm
 			{
 				string firstString = pubMethod.GetFirstString(file_name, 20);
 				string extension = Path.GetExtension(file_name);
-				string text2 = firstString + ".." + extension;
+				string shortName = firstString + ".." + extension;
 				toolTip1.SetToolTip(lblFileName, file_name);
 				toolTip1.Active = true;
-				lblFileName.Text = text2;
+				lblFileName.Text = shortName;
 			}
 			else
 			{
