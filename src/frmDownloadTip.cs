@@ -56,7 +56,7 @@ namespace PDFConvert.WinForm
             this.lblPrompt2.Left = (this.Width - this.lblPrompt2.Width) / 2;
         }
 
-        private void frmDownloadTip_Load(object sender, EventArgs e) => this.threadGetVersion();
+        private void frmDownloadTip_Load(object sender, EventArgs e) => this.threadDownloadFile();
 
         private void pbClose_MouseClick(object sender, MouseEventArgs e)
         {
@@ -86,7 +86,7 @@ namespace PDFConvert.WinForm
             this.pbClose.BackgroundImage = Image.FromFile(this.spathicon + "childClose/close_03.png");
         }
 
-        private void threadGetVersion()
+        private void threadDownloadFile()
         {
             try
             {

@@ -189,7 +189,7 @@ namespace PDFConvert.WinForm
     /// True only for one or more ASCII letters or digits. "Draft01" passes; "a-b" and non-Latin
     /// text fail; an empty string fails too.
     /// </summary>
-    private bool IsNatural_Number(string str)
+    private bool IsLettersOrDigits(string str)
     {
       var reg = @"^[A-Za-z0-9]+$";
       System.Text.RegularExpressions.Regex re = new System.Text.RegularExpressions.Regex(reg);
@@ -209,7 +209,7 @@ namespace PDFConvert.WinForm
           var dt = tbPageSelect1.Text.Trim();
           dt = dt.Replace(" ", "");   //去掉空格
           dt = dt.Replace("　", "");   //去掉全角空格
-          if (IsNatural_Number(dt) == false)
+          if (IsLettersOrDigits(dt) == false)
           {
             var MsgTitle = GetINI.Language_Load(iniLanguage, base.Name, "MSG_01");
             MessageBox.Show(GetINI.Language_Load(iniLanguage, base.Name, "MSG_04"), MsgTitle, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
