@@ -134,10 +134,10 @@ namespace PDFConvert.WinForm
                     Application.DoEvents();
                     destination.Write(buffer, 0, count);
                     count = responseStream.Read(buffer, 0, buffer.Length);
-                    float percent = (float)totalRead / (float)contentLength * 100f;
+                    float percent = (float)totalRead / contentLength * 100f;
                     // 服务器不给长度（-1）时不显示进度
                     if (contentLength > 0)
-                        this.OnUi(delegate { this.ucProgressBarCircular2_1.Value = (int)Math.Round((double)percent, 1); });
+                        this.OnUi(delegate { this.ucProgressBarCircular2_1.Value = (int)Math.Round(percent, 1); });
                     Application.DoEvents();
                 }
                 destination.Close();
