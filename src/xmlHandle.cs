@@ -96,7 +96,6 @@ namespace PDFConvert.WinForm
         public void comPropertyButton(string formName, Button obj)
         {
             xmlRead(formName, obj.Name);
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -142,7 +141,6 @@ namespace PDFConvert.WinForm
             // its own Font instance with the same settings.
             xmlRead(formName, "oneNav");
           
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -166,7 +164,6 @@ namespace PDFConvert.WinForm
             // Every label passed in is styled from the shared "twoNav" component.
             xmlRead(formName, "twoNav");
 
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -193,7 +190,6 @@ namespace PDFConvert.WinForm
         public void comPropertyListView(string formName, ucListViewPlus obj)
         {
             xmlRead(formName, obj.Name);
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -219,7 +215,6 @@ namespace PDFConvert.WinForm
         public void comPropertyRadioButton(string formName, RadioButton obj)
         {
             xmlRead(formName, obj.Name);
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -279,7 +274,6 @@ namespace PDFConvert.WinForm
         {
             xmlRead(formName, obj.Name);
 
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -321,7 +315,6 @@ namespace PDFConvert.WinForm
             // Reads the fixed component "qqtelwebsite", not obj.Name, so every label passed here
             // gets the same settings.
             xmlRead(formName, "qqtelwebsite");
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -353,7 +346,6 @@ namespace PDFConvert.WinForm
         {
             // The fixed component "qqtelright" is used for whichever label is passed.
             xmlRead(formName, "qqtelright");
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -384,7 +376,6 @@ namespace PDFConvert.WinForm
         {
             // The fixed component "qqwebsitelink" is used for whichever link label is passed.
             xmlRead(formName, "qqwebsitelink");
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -415,7 +406,6 @@ namespace PDFConvert.WinForm
         {
             // One shared "ContextMenuStrip" component styles every context menu passed in.
             xmlRead(formName, "ContextMenuStrip");
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
@@ -444,7 +434,6 @@ namespace PDFConvert.WinForm
         public void comPropertyUcTextBoxListView(string formName, ucTextBoxListView obj)
         {
             xmlRead(formName, obj.Name);
-            FontConverter fontConvertert = new FontConverter();
             FontFamily fontf;
             try
             {
