@@ -642,16 +642,16 @@ namespace PDFConvert.WinForm
             dic_ver.Clear();
             // After this call all nine keys always exist, so indexing dic_ver never throws
             // KeyNotFoundException; missing values are empty strings instead.
-            string[] nodename = xmlReadSub(positionName, componentName, new string[] { "Location_X", "Location_Y", "Size_Width", "Size_Height", "Font_Name", "Font_Size", "Font_Bold", "ForeColor", "Padding" });
-            dic_ver.Add("Location_X", nodename[0]);//x
-            dic_ver.Add("Location_Y", nodename[1]);//y
-            dic_ver.Add("Size_Width", nodename[2]);//w
-            dic_ver.Add("Size_Height", nodename[3]);//H
-            dic_ver.Add("Font_Name", nodename[4]);
-            dic_ver.Add("Font_Size", nodename[5]);
-            dic_ver.Add("Font_Bold", nodename[6]);
-            dic_ver.Add("ForeColor", nodename[7]);
-            dic_ver.Add("Padding", nodename[8]);
+            string[] values = xmlReadSub(positionName, componentName, new string[] { "Location_X", "Location_Y", "Size_Width", "Size_Height", "Font_Name", "Font_Size", "Font_Bold", "ForeColor", "Padding" });
+            dic_ver.Add("Location_X", values[0]);//x
+            dic_ver.Add("Location_Y", values[1]);//y
+            dic_ver.Add("Size_Width", values[2]);//w
+            dic_ver.Add("Size_Height", values[3]);//H
+            dic_ver.Add("Font_Name", values[4]);
+            dic_ver.Add("Font_Size", values[5]);
+            dic_ver.Add("Font_Bold", values[6]);
+            dic_ver.Add("ForeColor", values[7]);
+            dic_ver.Add("Padding", values[8]);
         }
         private string[] xmlReadSub(string positionName, string componentName, string[] nodeName)
         {
@@ -660,19 +660,19 @@ namespace PDFConvert.WinForm
             XmlNode xn = doc.SelectSingleNode("/resources/" + positionName + "/component[@name= '" + componentName + "']");
             if (xn != null)
             {
-                string[] nodename = new string[nodeName.Length];
+                string[] values = new string[nodeName.Length];
                 for (int i = 0; i < nodeName.Length; i++)
                 {
                     try
                     {
-                        nodename[i] = xn.Attributes[nodeName[i]].Value;
+                        values[i] = xn.Attributes[nodeName[i]].Value;
                     }
                     catch
                     {
-                        nodename[i] = "";
+                        values[i] = "";
                     }
                 }
-                return nodename;
+                return values;
             }
             else
                 return new string[] { "", "", "", "", "", "", "", "", "" };
