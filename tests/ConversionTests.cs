@@ -10,7 +10,7 @@ using Xunit;
 
 namespace PDFConvert.Tests
 {
-  /// <summary>Jobs 10-26 and 28: a function chosen in the side menu, files added, Start, and the row's output read back.</summary>
+  /// <summary>The conversion functions: each chosen in the side menu, files added, Start, and the row's output read back.</summary>
   public class ConversionTests
   {
     static ItemInfomation One(string label, string file)

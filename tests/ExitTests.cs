@@ -8,8 +8,8 @@ using Xunit;
 namespace PDFConvert.Tests
 {
   /// <summary>
-  /// Jobs 3, 4 (close) and 9: what ends the process runs in a program of its own, from a folder of links to the
-  /// test output with a config.ini of its own; the test then reads what that program wrote.
+  /// Closing the window, changing the language and a first start: what ends the process runs in a program of its
+  /// own, from a folder of links to the test output with a config.ini of its own; the test then reads what that program wrote.
   /// </summary>
   public class ExitTests
   {

@@ -5,7 +5,7 @@ using F = PDFConvert.bllConvert.Fconstant.FORMAT;
 
 namespace PDFConvert.Tests
 {
-  /// <summary>The rules the jobs rest on: page ranges, accepted file types, the licence check.</summary>
+  /// <summary>The rules the functions rest on: page ranges, accepted file types, the licence check.</summary>
   public class RuleTests
   {
     [Fact]

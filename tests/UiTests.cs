@@ -11,7 +11,7 @@ using Xunit;
 
 namespace PDFConvert.Tests
 {
-  /// <summary>Jobs 1-9 and 27-32: the window, the list and the menus, driven through the main window's own handlers.</summary>
+  /// <summary>The window, the list and the menus, driven through the main window's own handlers.</summary>
   public class UiTests
   {
     static string Pdf(string test, int pages = 1)
