@@ -129,8 +129,10 @@ namespace PDFConvert.Tests
       ListViewItem row = App.Ui(() => App.Main.lviewFile.Items[0]);
       Func<int, MouseEventArgs> cell = i => App.Ui(() => { var b = row.SubItems[i].Bounds; return new MouseEventArgs(MouseButtons.Left, 1, b.X + 2, b.Y + 2, 0); });
       App.Call("lviewFile_MouseClick", App.Main.lviewFile, cell(5));
+      // The folder is opened only once the file's opener has written its line, so the order is known.
+      App.Wait(() => File.Exists(log) && File.ReadAllLines(log).Length == 1, 20);
       App.Call("lviewFile_MouseClick", App.Main.lviewFile, cell(6));
-      App.Wait(() => File.Exists(log) && File.ReadAllLines(log).Length == 2, 20);
+      App.Wait(() => File.ReadAllLines(log).Length == 2, 20);
       Assert.EndsWith("in.txt", File.ReadAllLines(log)[0]);
       App.Call("lviewFile_MouseClick", App.Main.lviewFile, cell(7));
       Assert.Empty(App.Rows);
