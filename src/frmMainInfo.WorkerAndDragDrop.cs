@@ -952,7 +952,8 @@ namespace PDFConvert.WinForm
                         if (lviewFile.Items[i].SubItems[2].Text == unKnowpageString)
                         {
                             string sPageCount = PDFConvert.bllConvert.Fpagenum.filePageCountGet(((PDFConvert.WinForm.Ucontrol.ItemInfomation)lviewFile.Items[i].Tag).FileFullPath);
-                            lviewFile.Items[i].SubItems[2].Text = System.Text.RegularExpressions.Regex.Replace(sPageCount, "[^\\d.\\d]", "");
+                            // 页数在界面线程上写进列表：Mono 下别的线程改单元格会与重绘冲突
+                            lviewFile.Invoke(new MethodInvoker(() => lviewFile.Items[i].SubItems[2].Text = System.Text.RegularExpressions.Regex.Replace(sPageCount, "[^\\d.\\d]", "")));
                             PDFConvert.bllConvert.Fconstant.memoryDispose(this);
                         }
                     }

@@ -84,8 +84,17 @@ namespace PDFConvert.Tests
       string dir = Make.Folder("pages");
       App.Clear();
       App.Choose("lblPtxt");
-      App.Add(Make.Pdf(Path.Combine(dir, "a.pdf"), "1", "2", "3"), Make.Docx(Path.Combine(dir, "b.docx"), "x"), Make.Xlsx(Path.Combine(dir, "c.xlsx"), "y"));
-      App.Wait(() => App.Ui(() => App.Main.lviewFile.Items.Cast<ListViewItem>().All(i => i.SubItems[2].Text.Any(char.IsDigit))), 60);
+      // The counts are read on a thread of their own and written into the list on the UI thread, which Mono needs.
+      Control.CheckForIllegalCrossThreadCalls = true;
+      try
+      {
+        App.Add(Make.Pdf(Path.Combine(dir, "a.pdf"), "1", "2", "3"), Make.Docx(Path.Combine(dir, "b.docx"), "x"), Make.Xlsx(Path.Combine(dir, "c.xlsx"), "y"));
+        App.Wait(() => App.Ui(() => App.Main.lviewFile.Items.Cast<ListViewItem>().All(i => i.SubItems[2].Text.Any(char.IsDigit))), 60);
+      }
+      finally
+      {
+        Control.CheckForIllegalCrossThreadCalls = false;
+      }
       Assert.Equal(new[] { "3", "1", "1" }, App.Ui(() => App.Main.lviewFile.Items.Cast<ListViewItem>().Select(i => new string(i.SubItems[2].Text.Where(char.IsDigit).ToArray())).ToArray()));
     }
 
