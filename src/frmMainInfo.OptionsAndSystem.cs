@@ -306,6 +306,12 @@ namespace PDFConvert.WinForm
         }
         private void SetListView_Width()
         {
+            // SizeChanged 在后台线程上调用：列宽在界面线程上改，Mono 下别的线程改列表布局会与重绘冲突
+            if (lviewFile.InvokeRequired && lviewFile.IsHandleCreated)
+            {
+                lviewFile.BeginInvoke(new MethodInvoker(SetListView_Width));
+                return;
+            }
             int wLViewList = lviewFile.Parent.Width;
             //设置列宽的百分比，6（序号）+29（文件名称）+10（页数）+14（转换页码）+22（输出目录）+6（编辑1）+6（操作2）+6（执行状态）
             if (lviewFile.Items.Count * 46 > lviewFile.Height - 25)
