@@ -32,6 +32,17 @@ namespace PDFConvert.WinForm.Ucontrol
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 转换线程在每个文件前后显示、隐藏动画：放到界面线程上，Mono 下别的线程改控件会与重绘冲突
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (this.InvokeRequired && this.IsHandleCreated)
+                this.BeginInvoke(new Action<bool>(base.SetVisibleCore), value);
+            else
+                base.SetVisibleCore(value);
+        }
+
         private void timer_Tick(object sender, EventArgs e)
         {
             // Frames are filePath followed by 1 to 6 and ".png", e.g. "img\busy" gives
