@@ -208,6 +208,19 @@ namespace PDFConvert.WinForm
         #region 转换入口函数
 
         /// <summary>
+        /// 列表第 3 列的页数按载入的文档更新：转换线程上改时放到界面线程，Mono 下别的线程改单元格会与重绘冲突
+        /// </summary>
+        private static void SetPageCount(ListViewItem lv, int count)
+        {
+            if (lv.SubItems[2].Text == count.ToString())
+                return;
+            if (lv.ListView != null && lv.ListView.InvokeRequired)
+                lv.ListView.Invoke(new MethodInvoker(() => lv.SubItems[2].Text = count.ToString()));
+            else
+                lv.SubItems[2].Text = count.ToString();
+        }
+
+        /// <summary>
         /// 转换文件
         /// </summary>
         /// <param name="dlg">主窗口</param>
@@ -407,18 +420,18 @@ namespace PDFConvert.WinForm
                     doc = pdf_doc;
                     // Column 2 of the list row shows the page count; it is refreshed from the
                     // loaded document.
-                    if (lv.SubItems[2].Text != doc.Pages.Count.ToString()) lv.SubItems[2].Text = doc.Pages.Count.ToString();
+                    SetPageCount(lv, doc.Pages.Count);
                     rate = 0;
                 }
                 else if (fileType == ".ppt" || fileType == ".pptx")
                 {
-                    if (lv.SubItems[2].Text != ppt_doc.Slides.Count.ToString()) lv.SubItems[2].Text = ppt_doc.Slides.Count.ToString();
+                    SetPageCount(lv, ppt_doc.Slides.Count);
                     doc = PptToPDF(dlg, lv, strPages, startBar, endBarWord);
                     rate = 50;
                 }
                 else if (fileType == ".xls" || fileType == ".xlsx")
                 {
-                    if (lv.SubItems[2].Text != excel_doc.Worksheets.Count.ToString()) lv.SubItems[2].Text = excel_doc.Worksheets.Count.ToString();
+                    SetPageCount(lv, excel_doc.Worksheets.Count);
                     doc = XlsToPDF(dlg, lv, strPages, startBar, endBarWord);
                     rate = 50;
                 }
@@ -949,19 +962,19 @@ namespace PDFConvert.WinForm
                 int endBarExcel = startBar + (endBar - startBar) / 2;
                 if (fileType == ".pdf")
                 {
-                    if (lv.SubItems[2].Text != pdf_doc.Pages.Count.ToString()) lv.SubItems[2].Text = pdf_doc.Pages.Count.ToString();
+                    SetPageCount(lv, pdf_doc.Pages.Count);
                     doc = pdf_doc;
                     rate = 0;
                 }
                 else if (fileType == ".ppt" || fileType == ".pptx")
                 {
-                    if (lv.SubItems[2].Text != ppt_doc.Slides.Count.ToString()) lv.SubItems[2].Text = ppt_doc.Slides.Count.ToString();
+                    SetPageCount(lv, ppt_doc.Slides.Count);
                     doc = PptToPDF(dlg, lv, strPages, startBar, endBarExcel);
                     rate = 50;
                 }
                 else if (fileType == ".doc" || fileType == ".docx")
                 {
-                    if (lv.SubItems[2].Text != word_doc.PageCount.ToString()) lv.SubItems[2].Text = word_doc.PageCount.ToString();
+                    SetPageCount(lv, word_doc.PageCount);
                     doc = DocToPDF(dlg, lv, strPages, startBar, endBarExcel);
                     rate = 50;
                 }
@@ -1243,19 +1256,19 @@ namespace PDFConvert.WinForm
                 int endBarPPT = startBar + (endBar - startBar) / 2;
                 if (fileType == ".pdf")
                 {
-                    if (lv.SubItems[2].Text != pdf_doc.Pages.Count.ToString()) lv.SubItems[2].Text = pdf_doc.Pages.Count.ToString();
+                    SetPageCount(lv, pdf_doc.Pages.Count);
                     doc = pdf_doc;
                     rate = 0;
                 }
                 else if (fileType == ".xls" || fileType == ".xlsx")
                 {
-                    if (lv.SubItems[2].Text != excel_doc.Worksheets.Count.ToString()) lv.SubItems[2].Text = excel_doc.Worksheets.Count.ToString();
+                    SetPageCount(lv, excel_doc.Worksheets.Count);
                     doc = XlsToPDF(dlg, lv, strPages, startBar, endBarPPT);
                     rate = 50;
                 }
                 else if (fileType == ".doc" || fileType == ".docx")
                 {
-                    if (lv.SubItems[2].Text != word_doc.PageCount.ToString()) lv.SubItems[2].Text = word_doc.PageCount.ToString();
+                    SetPageCount(lv, word_doc.PageCount);
                     doc = DocToPDF(dlg, lv, strPages, startBar, endBarPPT);
                     rate = 50;
                 }
@@ -1408,25 +1421,25 @@ namespace PDFConvert.WinForm
                             Aspose.Pdf.Document doc = new Document();
                             if (fileType == ".pdf")
                             {
-                                if (lv.SubItems[2].Text != pdf_doc.Pages.Count.ToString()) lv.SubItems[2].Text = pdf_doc.Pages.Count.ToString();
+                                SetPageCount(lv, pdf_doc.Pages.Count);
                                 for (int i = 1; i <= pdf_doc.Pages.Count; i++) doc.Pages.Add(pdf_doc.Pages[i]);
                                 rate = 0;
                             }
                             else if (fileType == ".doc" || fileType == ".docx")
                             {
-                                if (lv.SubItems[2].Text != word_doc.PageCount.ToString()) lv.SubItems[2].Text = word_doc.PageCount.ToString();
+                                SetPageCount(lv, word_doc.PageCount);
                                 doc = DocToPDF(dlg, lv, strPages, startBar, endBarHTML);
                                 rate = 50;
                             }
                             else if (fileType == ".ppt" || fileType == ".pptx")
                             {
-                                if (lv.SubItems[2].Text != ppt_doc.Slides.Count.ToString()) lv.SubItems[2].Text = ppt_doc.Slides.Count.ToString();
+                                SetPageCount(lv, ppt_doc.Slides.Count);
                                 doc = PptToPDF(dlg, lv, strPages, startBar, endBarHTML);
                                 rate = 50;
                             }
                             else if (fileType == ".xls" || fileType == ".xlsx")
                             {
-                                if (lv.SubItems[2].Text != excel_doc.Worksheets.Count.ToString()) lv.SubItems[2].Text = excel_doc.Worksheets.Count.ToString();
+                                SetPageCount(lv, excel_doc.Worksheets.Count);
                                 doc = XlsToPDF(dlg, lv, strPages, startBar, endBarHTML);
                                 rate = 50;
                             }
@@ -1756,24 +1769,24 @@ namespace PDFConvert.WinForm
             int intFnum = 5;
             if (fileType == ".pdf")
             {
-                if (lv.SubItems[2].Text != pdf_doc.Pages.Count.ToString()) lv.SubItems[2].Text = pdf_doc.Pages.Count.ToString();
+                SetPageCount(lv, pdf_doc.Pages.Count);
                 PDFToTXT(startBar, endBar, strPages, mainInfo, lv, pdf_doc, boolReg, intFnum, outPath);
 
             }
             else if (fileType == ".ppt" || fileType == ".pptx")
             {
-                if (lv.SubItems[2].Text != ppt_doc.Slides.Count.ToString()) lv.SubItems[2].Text = ppt_doc.Slides.Count.ToString();
+                SetPageCount(lv, ppt_doc.Slides.Count);
                 PPTToTXT(startBar, endBar, strPages, mainInfo, lv, ppt_doc, boolReg, intFnum, outPath);
             }
             else if (fileType == ".xls" || fileType == ".xlsx")
             {
-                if (lv.SubItems[2].Text != excel_doc.Worksheets.Count.ToString()) lv.SubItems[2].Text = excel_doc.Worksheets.Count.ToString();
+                SetPageCount(lv, excel_doc.Worksheets.Count);
                 EXCELToTxt(startBar, endBar, strPages, mainInfo, lv, excel_doc, boolReg, intFnum, outPath);
 
             }
             else if (fileType == ".doc" || fileType == ".docx")
             {
-                if (lv.SubItems[2].Text != word_doc.PageCount.ToString()) lv.SubItems[2].Text = word_doc.PageCount.ToString();
+                SetPageCount(lv, word_doc.PageCount);
                 WordToTXT(startBar, endBar, strPages, mainInfo, lv, word_doc, boolReg, intFnum, outPath);
 
             }
@@ -2505,7 +2518,7 @@ namespace PDFConvert.WinForm
                     return null;
                 }
                 int total = excel_doc.Worksheets.Count;
-                if (lv.SubItems[2].Text != total.ToString()) lv.SubItems[2].Text = total.ToString();
+                SetPageCount(lv, total);
                 // Unregistered users get at most iTryPage sheets.
                 if (!new PDFConvert.bllBase.reg().Is_Reg() && excel_doc.Worksheets.Count >= iTryPage) total = iTryPage;
                 if (targetFormat == PDFConvert.bllConvert.Fconstant.FORMAT.OFD2PDF)
@@ -2617,7 +2630,7 @@ namespace PDFConvert.WinForm
             Document pdfDoc = new Aspose.Pdf.Document();
             int total = word_doc.PageCount;
 
-            if (lv.SubItems[2].Text != total.ToString()) lv.SubItems[2].Text = total.ToString();
+            SetPageCount(lv, total);
             // Count is set once, from the first document that reports pages.
             if (!SetCount) { SetCount = true; Count = total; }
             if (total == 0)
@@ -2710,7 +2723,7 @@ namespace PDFConvert.WinForm
             {
                 Document pdfDoc = new Aspose.Pdf.Document();
                 int total = ppt_doc.Slides.Count;
-                if (lv.SubItems[2].Text != total.ToString()) lv.SubItems[2].Text = total.ToString();
+                SetPageCount(lv, total);
                 if (total == 0)
                 {
                     NonePageTips(mainInfo, lv);
@@ -2938,7 +2951,7 @@ namespace PDFConvert.WinForm
                 string strPages = PDFConvert.bllConvert.Fpagenum.strMergeNum((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).pageRangeSave, true);
                 string strTarget = string.Empty;
                 int pageCount = pdf_doc.Pages.Count;
-                if (lv.SubItems[2].Text != pageCount.ToString()) lv.SubItems[2].Text = pageCount.ToString();
+                SetPageCount(lv, pageCount);
                 // Unregistered splitting covers only the first iTryPage pages.
                 if (!new PDFConvert.bllBase.reg().Is_Reg() && pageCount >= iTryPage) pageCount = iTryPage;
                 string sMB = PDFConvert.bllBase.GetINI.Language_Load(strLan, "Convert.cs", "MSG_11");
@@ -3144,7 +3157,7 @@ namespace PDFConvert.WinForm
                     rate = 0;
                 }
                 int pageCount = doc.Pages.Count;
-                if (lv.SubItems[2].Text != pageCount.ToString()) lv.SubItems[2].Text = pageCount.ToString();
+                SetPageCount(lv, pageCount);
                 int tempMax = pageCount;
                 if (!new PDFConvert.bllBase.reg().Is_Reg() && doc.Pages.Count >= iTryPage) tempMax = iTryPage;
                 List<int> pageLst = PDFConvert.bllConvert.Fpagenum.GetPage((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).pageRangeSave, tempMax, strappTips);
@@ -3209,7 +3222,7 @@ namespace PDFConvert.WinForm
                 }
                 Document newPdfDoc = new Document();
                 int pageCount = doc.Pages.Count;
-                if (lv.SubItems[2].Text != pageCount.ToString()) lv.SubItems[2].Text = pageCount.ToString();
+                SetPageCount(lv, pageCount);
                 List<int> pageLst = PDFConvert.bllConvert.Fpagenum.GetPage((lv.Tag as PDFConvert.WinForm.Ucontrol.ItemInfomation).pageRangeSave, doc.Pages.Count, strappTips);
                 if (pageLst == null || pageLst.Count < 1)
                 {
