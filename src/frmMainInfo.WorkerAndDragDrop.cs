@@ -566,6 +566,9 @@ namespace PDFConvert.WinForm
                 //移除
                 diclst.Remove(ItemInfomationToConvert.FileFullPath);
                 lviewFile.RemoveFile(liItemToConvert.Index);
+                // 按钮和动画在界面线程上更新：Mono 下别的线程重绘控件会损坏 GDI+ 的区域
+                BeginInvoke(new MethodInvoker(delegate
+                {
                 if (FuncName != "lblPSmerge")
                     if (lviewFile.Items.Count > 0 && (lviewFile.IsAllFinished || lviewFile.IsNoneConversion))
                     {
@@ -587,6 +590,7 @@ namespace PDFConvert.WinForm
 
                 if (lviewFile.Items.Count == 0)
                     picConvertstep.Visible = true;
+                }));
             }
             catch
             {
